@@ -1,42 +1,7 @@
 namespace uk.co.RenbeFen.KeyServer {
     
     
-    /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.4084.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="IKeyServerbinding", Namespace="urn:nevrona.com/indysoap/v1/encodedTypes")]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(TJobInformation))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(TKeyInformation))]
     public partial class IKeyServerservice : System.Web.Services.Protocols.SoapHttpClientProtocol {
-        
-        private System.Threading.SendOrPostCallback PrintTSOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetPrintersOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetClockOptionsOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback UpdateSheetsDetailsOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetIOSEstimateListOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback UploadEstimateDetailsOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback updIOSvehicleOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback updIOSvehicle_TDOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback getIOSvehicleOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback DownloadCSVTextOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetIOSImgListUplCheckOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback IOSUpdateJobWksOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback ETRAC2ClockDetailsOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback getGDPRMessagesOperationCompleted;
 
         /// <remarks/>
         public void PrintTSAsync(string Aman, int AstartDay, int AstartMonth, int AstartYear, int AendDay, int AendMonth, int AendYear, object userState) {

@@ -6,48 +6,7 @@ namespace uk.co.RenbeFen.KeyServer {
     using System.Xml.Serialization;
     
     
-    /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.4084.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="IKeyServerbinding", Namespace="urn:nevrona.com/indysoap/v1/encodedTypes")]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(TJobInformation))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(TKeyInformation))]
     public partial class IKeyServerservice : System.Web.Services.Protocols.SoapHttpClientProtocol {
-        
-        private System.Threading.SendOrPostCallback getIOSPartsOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback IOSUpdateContactedDateOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback IOSUpdateContactedDate1_1OperationCompleted;
-        
-        private System.Threading.SendOrPostCallback PrintWorkshopImageOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetCCarImagesOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback IOSRemovePushIDOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback IOSAddImageViewedCommentOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback IOSAllDiaryEntriesOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback IOSManualDiaryEntriesOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback IOSGetCCarNotesOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback IOSGetDefaultStageListOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback IOSTestDocServerOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback UploadImageResultOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback UploadImageResultSuppOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback PrintDocOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback SendSMSOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback CanPrintTSOperationCompleted;
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapRpcMethodAttribute("urn:nevrona.com/indysoap/v1/encodedTypes#getIOSParts", RequestNamespace="urn:nevrona.com/indysoap/v1/encodedTypes", ResponseNamespace="urn:nevrona.com/indysoap/v1/encodedTypes")]
