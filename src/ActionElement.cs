@@ -4,7 +4,8 @@ using Android.Content;
 using Android.Views;
 using Android.Graphics;
 using Android.Dialog;
-using InterfaceLayer;
+using static uk.co.RenbeFen.InterfaceLayer;
+using Color = Android.Graphics.Color;
 
 namespace uk.co.RenbeFen
 {
@@ -14,6 +15,8 @@ namespace uk.co.RenbeFen
 	/// </summary>
 	public class ActionElement : Element
 	{
+		public System.EventHandler Tapped;
+		public UITableViewCellAccessory Accessory;
 		public Color BackgroundColor = new Color (255, 255, 255, 0);
 		public Color CaptionColor = Color.Black;
 
@@ -153,7 +156,7 @@ namespace uk.co.RenbeFen
 				// px, leaving room for the accessory.
 				int textoffset = (int)((float)Height * 0.2f);
 				textPainter.TextSize = (float)Height / 3f;
-				if (Caption != null) canvas.DrawText(Caption.ToLimitedString(textPainter, (float)Width-((float)Height * 0.5f)), 
+				if (Caption != null) canvas.DrawText(Parse.ToLimitedString(Caption, textPainter, (float)Width-((float)Height * 0.5f)), 
 					textoffset, (float)Height * 0.7f, textPainter);
 				if (TappedAction != null)
 				{

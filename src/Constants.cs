@@ -6,6 +6,22 @@ namespace uk.co.RenbeFen
 {
     public class Constants
     {
+        /// <summary>
+        /// Positions of the fields in a '|'-separated reminder record. MaxALLElements stays one
+        /// past the field count, as ReminderListReminder expects.
+        /// </summary>
+        public enum ReminderAindeElement
+        {
+            ReminderNo,
+            SentTo,
+            Content,
+            Type,
+            Identifier,
+            SentBy,
+            DateTimeSet,
+            MaxALLElements = 8
+        }
+
         public static String SSLHash = "8DA7737E629C6220E6963FBD50247DF01A918671";
         public static Int32 iPhoneXCornerOffset = 32;
         public static Boolean UseLayoutsAsSections = false;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using InterfaceLayer;
+using static uk.co.RenbeFen.InterfaceLayer;
 
 namespace uk.co.RenbeFen
 {

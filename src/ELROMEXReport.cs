@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 using Android.Graphics;
 
-using InterfaceLayer;
+using static uk.co.RenbeFen.InterfaceLayer;
 
 namespace uk.co.RenbeFen
 {

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
-using static InterfaceLayer.SystemUtils;
-using static InterfaceLayer.Parse;
-using static ConfigMetaData;
-using static Constants;
+using static uk.co.RenbeFen.InterfaceLayer.SystemUtils;
+using static uk.co.RenbeFen.InterfaceLayer.Parse;
+using static uk.co.RenbeFen.ConfigMetaData;
+using static uk.co.RenbeFen.Constants;
 
 
 namespace uk.co.RenbeFen

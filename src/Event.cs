@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using InterfaceLayer;
+using static uk.co.RenbeFen.InterfaceLayer;
 using uk.co.RenbeFen;
 using System.Linq;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using InterfaceLayer;
+using static uk.co.RenbeFen.InterfaceLayer;
 using Android.Content;
 
 namespace uk.co.RenbeFen

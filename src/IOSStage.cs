@@ -1,5 +1,5 @@
 using System;
-using InterfaceLayer;
+using static uk.co.RenbeFen.InterfaceLayer;
 
 namespace uk.co.RenbeFen {
     /// <summary>

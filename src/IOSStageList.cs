@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using InterfaceLayer;
+using static uk.co.RenbeFen.InterfaceLayer;
 
 namespace uk.co.RenbeFen {
     public class IOSStageList {

@@ -24,6 +24,7 @@ namespace uk.co.RenbeFen
     /// </summary>
     public class IconListElement : Element
     {
+        public EventHandler Tapped;
         public bool ReadOnly;
 
         public int Value { get; set; }

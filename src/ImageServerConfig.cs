@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Web.Services;
-using InterfaceLayer;
+using static uk.co.RenbeFen.InterfaceLayer;
 
 namespace uk.co.RenbeFen {
     /// <summary>

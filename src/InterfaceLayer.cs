@@ -25,12 +25,18 @@ using Android.Dialog;
 using Bitmap = Android.Graphics.Bitmap;
 using Path = System.IO.Path;
 using Environment = System.Environment;
+using PointF = System.Drawing.PointF;
 
 namespace uk.co.RenbeFen
 {
 	// Provides an interface layer between the iOS and Android versions
 	public class InterfaceLayer
 	{
+		/// <summary>
+		/// The filterType values of KeyServerJobList.FilterBy, passed to JobSearch as "filtersearch".
+		/// </summary>
+		public enum FilterOptions { Disabled = 0, All_Active_Jobs = 1, Accounts = 2 };
+
 		public class Style
 		{
             public enum StyleType { Light, Dark };

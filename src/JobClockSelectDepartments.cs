@@ -7,7 +7,9 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Android.Content.PM;
-using InterfaceLayer;
+using static uk.co.RenbeFen.InterfaceLayer;
+using RootElement = Android.Dialog.RootElement;
+using Section = Android.Dialog.Section;
 
 namespace uk.co.RenbeFen
 {

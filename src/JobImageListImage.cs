@@ -1,7 +1,7 @@
 using System;
 
-using InterfaceLayer;
-using Image = InterfaceLayer.Image;
+using static uk.co.RenbeFen.InterfaceLayer;
+using Image = uk.co.RenbeFen.InterfaceLayer.Image;
 
 namespace uk.co.RenbeFen {
     /// <summary>

@@ -3,7 +3,7 @@ using Android.Dialog;
 using Android.Graphics;
 using Android.Views;
 using Android.Widget;
-using InterfaceLayer;
+using static uk.co.RenbeFen.InterfaceLayer;
 using System;
 
 namespace uk.co.RenbeFen

@@ -14,7 +14,6 @@ using System;
 using System.IO;
 using uk.co.RenbeFen;
 using static Android.App.ActionBar;
-using static InterfaceLayer.Test;
 
 
 namespace uk.co.RenbeFen

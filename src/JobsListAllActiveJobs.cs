@@ -16,7 +16,9 @@ using Android.Net;
 using Android.Runtime;
  
 using uk.co.RenbeFen;
-using InterfaceLayer;
+using static uk.co.RenbeFen.InterfaceLayer;
+using Color = Android.Graphics.Color;
+using RootElement = Android.Dialog.RootElement;
  
  
 namespace uk.co.RenbeFen

@@ -7,7 +7,9 @@ using Android.Dialog;
 using Android.Views;
 using Android.Widget;
 using uk.co.RenbeFen;
-using InterfaceLayer;
+using static uk.co.RenbeFen.InterfaceLayer;
+using Color = Android.Graphics.Color;
+using Rect = Android.Graphics.Rect;
 using Android.Graphics;
 
 namespace uk.co.RenbeFen

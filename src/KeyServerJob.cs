@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Threading;
 using System.Threading.Tasks;
-using uk.co.RenbeFen.InterfaceLayer;
+using static uk.co.RenbeFen.InterfaceLayer;
 
 namespace uk.co.RenbeFen
 {
@@ -26,7 +26,7 @@ namespace uk.co.RenbeFen
         /// </summary>
         /// <param name="data">String containing KeyServer job (typically returned from KeyServerInterface)</param>
         /// <param name="IsXML">Indicate that data is xml rather than |-delimited text (requires schema update in KeyServer)</param>
-        public KeyServerJob(string data, bool IsXML, bool isEstimate = false, bool SkipPhotos = false)
+        public KeyServerJob(string data, bool IsXML = true, bool isEstimate = false, bool SkipPhotos = false)
         {
             IsEstimate = isEstimate;
             if (IsXML) // load a job outputted in XMLMode - this should reduce errors from missing elements in the |-delimited text

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using ARC_AiDE_Core;
 
 namespace uk.co.RenbeFen {
 

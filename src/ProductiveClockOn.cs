@@ -17,6 +17,7 @@ namespace uk.co.RenbeFen {
     /// CallBack.
     /// </summary>
     public class ProductiveJobsTableCell : Element {
+        public UITableViewCellAccessory Accessory;
         private class ProductiveJobsTableCellView : View {
             private Android.Graphics.Paint textPainter1;
             private Android.Graphics.Paint textPainter2;

@@ -9,7 +9,10 @@ using Android.Graphics;
 using Android.Content.PM;
 using Android.Dialog;
 using System.Threading.Tasks;
-using InterfaceLayer;
+using static uk.co.RenbeFen.InterfaceLayer;
+using Color = Android.Graphics.Color;
+using RootElement = Android.Dialog.RootElement;
+using Section = Android.Dialog.Section;
 
 namespace uk.co.RenbeFen
 {
@@ -226,8 +229,8 @@ namespace uk.co.RenbeFen
                         }
                         // The width left for text is the row width minus 1.5 times the height,
                         // which leaves room for the icon and the trailing accessory.
-                        canvas.DrawText(Employee.Name.ToLimitedString(textPainter1, Width - (Height * 1.5f)), Height * 1.2f, Height * 0.45f, textPainter1);
-                        canvas.DrawText(Employee.CurrentActivity.ToLimitedString(textPainter2, Width - (Height * 1.5f)), Height * 1.2f, Height * 0.85f, textPainter2);
+                        canvas.DrawText(Parse.ToLimitedString(Employee.Name, textPainter1, Width - (Height * 1.5f)), Height * 1.2f, Height * 0.45f, textPainter1);
+                        canvas.DrawText(Parse.ToLimitedString(Employee.CurrentActivity, textPainter2, Width - (Height * 1.5f)), Height * 1.2f, Height * 0.85f, textPainter2);
                     }
                     BuiltInImage.DrawAccessory(this, canvas, null);                    
                 }

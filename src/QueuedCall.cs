@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 
-using ARC_AiDE_Core;
 
 namespace uk.co.RenbeFen {
     /// <summary>

@@ -44,8 +44,8 @@ namespace uk.co.RenbeFen
                     if (cancelToken.IsCancellationRequested) { Debug.Output("Image upload was cancelled before or during the Preparing Queued Calls List stage."); return; }
                     if (uploadingImages)
                     {
-                        Queue.MainMenuIcon.Navigation.Progress.ShowAsync(true);
-                        Queue.MainMenuIcon.OutputProgressMessage("Preparing Queue " + files.IndexOf(f) + "/" + files.Count().ToString());
+                        MainMenuIcon.Navigation.Progress.ShowAsync(true);
+                        MainMenuIcon.OutputProgressMessage("Preparing Queue " + files.IndexOf(f) + "/" + files.Count().ToString());
                     }
                     try
                     {
@@ -57,7 +57,7 @@ namespace uk.co.RenbeFen
                     {
                         ConfigMetaData.LastUploadStatus.AddMessage("QueuedCallList; PopulateQueuedCalls: Error loading file " + name + ", " + e.Message + ", " + e.StackTrace);
                     }
-                    Queue.MainMenuIcon.OutputProgressPercent((float)files.IndexOf(f) / (float)files.Count());
+                    MainMenuIcon.OutputProgressPercent((float)files.IndexOf(f) / (float)files.Count());
                 }
             }
         }
@@ -75,7 +75,7 @@ namespace uk.co.RenbeFen
                 // Cancelling leaves the remaining calls in place, and their files are not deleted.
                 if (cancelToken.IsCancellationRequested) { Debug.Output("Image upload was cancelled during the Uploading Queued Files stage."); break; }
 
-                Queue.MainMenuIcon.OutputProgressMessage("Processing Queue " + UFC.ToString() + "/" + TotalFilesToUpload.ToString());
+                MainMenuIcon.OutputProgressMessage("Processing Queue " + UFC.ToString() + "/" + TotalFilesToUpload.ToString());
 
                 try
                 {
@@ -108,7 +108,7 @@ namespace uk.co.RenbeFen
                 }
                 UFC++;
                 // If TotalFilesToUpload is 0, float division gives infinity rather than throwing.
-                Queue.MainMenuIcon.OutputProgressPercent((float)UFC / TotalFilesToUpload);
+                MainMenuIcon.OutputProgressPercent((float)UFC / TotalFilesToUpload);
 
             }
             return UFC;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using Android.App;
+using Android.Content;
 using Android.Content.PM;
 using Android.Dialog;
 using Android.OS;

@@ -19,7 +19,7 @@ namespace uk.co.RenbeFen
 
 
         public SectionHeaderFooter() : base("") {  }
-        public SectionHeaderFooter(string leftString, string rightString, bool header) : base("")
+        public SectionHeaderFooter(string leftString, string rightString, bool header = true) : base("")
         {
             if (string.IsNullOrEmpty(rightString))
                 _Text = new string[] { leftString };
@@ -31,7 +31,7 @@ namespace uk.co.RenbeFen
             _Header = header;
             _TextAlignment = new UITextAlignment[] { UITextAlignment.Left, UITextAlignment.Right };
         }
-        public SectionHeaderFooter(string[] text, float[] textPosition, bool header, UITextAlignment[] textAlignment = null, bool useFullBounds = false) : base("")
+        public SectionHeaderFooter(string[] text, float[] textPosition, bool header = true, UITextAlignment[] textAlignment = null, bool useFullBounds = false) : base("")
         {
             _Text = text;
             _TextPosition = textPosition;
@@ -73,8 +73,8 @@ namespace uk.co.RenbeFen
 			private string[] _Text;
 			private float[] _TextPosition;
             private UITextAlignment[] _TextAlignment = new UITextAlignment[] { UITextAlignment.Left, UITextAlignment.Center, UITextAlignment.Right };
-            private MobileDevices.Android.Color[] _TextColors = new MobileDevices.Android.Color[] { new MobileDevices.Android.Color(Color.Black) };
-            private MobileDevices.Android.Color _BackgroundColor = new MobileDevices.Android.Color(Color.Argb(255, 0xa0, 0xa0, 0xa0));
+            private InterfaceLayer.Color[] _TextColors = new InterfaceLayer.Color[] { new InterfaceLayer.Color(Color.Black) };
+            private InterfaceLayer.Color _BackgroundColor = new InterfaceLayer.Color(Color.Argb(255, 0xa0, 0xa0, 0xa0));
             private bool _UseFullBounds = false;
             private Paint[] textPainters;
             public SectionHeaderFooterView(Context c, string[] text, float[] textPosition, bool header, UITextAlignment[] textAlignment = null, bool useFullBounds = false) : base (c)
@@ -91,7 +91,7 @@ namespace uk.co.RenbeFen
 			}
 			private void Initialize ()
 			{
-                SetMinimumHeight(MobileDevices.Android.VisualElements.InchesToPixels(Constants.JobCellHeightInches / 3));
+                SetMinimumHeight(InterfaceLayer.VisualElements.InchesToPixels(Constants.JobCellHeightInches / 3));
 				SetMinimumWidth (100);
                 
                 for (int i = 0; i < textPainters.Length; i++)

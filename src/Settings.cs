@@ -13,7 +13,8 @@ using Android.Locations;
 using Android.Dialog;
 
 
-using InterfaceLayer;
+using static uk.co.RenbeFen.InterfaceLayer;
+using RootElement = Android.Dialog.RootElement;
 namespace uk.co.RenbeFen
 {
 	/// <summary>

@@ -17,6 +17,8 @@ namespace uk.co.RenbeFen
     /// </summary>
     public class TextElement : Element
     {
+        public EventHandler Tapped;
+        public UITableViewCellAccessory Accessory;
         public string Value { get; set; }
         public Color BackgroundColor { get { return _BackgroundColor; } 
             set { _BackgroundColor = value; } }

@@ -13,7 +13,8 @@ using Android.Widget;
 
 using Android.Dialog;
 
-using uk.co.RenbeFen.InterfaceLayer;
+using static uk.co.RenbeFen.InterfaceLayer;
+using RootElement = Android.Dialog.RootElement;
 
 namespace uk.co.RenbeFen
 {

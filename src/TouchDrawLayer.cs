@@ -7,7 +7,8 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using InterfaceLayer;
+using static uk.co.RenbeFen.InterfaceLayer;
+using Color = Android.Graphics.Color;
 
 namespace uk.co.RenbeFen
 {
@@ -170,7 +171,7 @@ namespace uk.co.RenbeFen
                                     CurrentLine.g = CurrentColour.G / 255f;
                                     CurrentLine.b = CurrentColour.B / 255f;
                                     CurrentLine.a = 1;
-                                    CurrentLine.Path.Add(new global::InterfaceLayer.Point(X, Y));
+                                    CurrentLine.Path.Add(new InterfaceLayer.Point(X, Y));
                                     Drawing.Lines.Add(CurrentLine);
 
                                 }
@@ -200,7 +201,7 @@ namespace uk.co.RenbeFen
                                     CurrentLine.a = 1;
                                     Drawing.Lines.Add(CurrentLine);
                                 }
-                                CurrentLine.Path.Add(new global::InterfaceLayer.Point(X, Y));
+                                CurrentLine.Path.Add(new InterfaceLayer.Point(X, Y));
                                 if (refreshCount > 2) {
                                     this.Invalidate();
                                     TouchSurface.Invalidate();

@@ -8,7 +8,8 @@ using System;
 using Android.Graphics.Pdf;
 using Android.Views;
 
-using InterfaceLayer;
+using static uk.co.RenbeFen.InterfaceLayer;
+using RootElement = Android.Dialog.RootElement;
 
 namespace uk.co.RenbeFen
 {

@@ -1,4 +1,3 @@
-using ARC_AiDE_Core;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.IO;
@@ -23,7 +22,7 @@ namespace uk.co.RenbeFen {
         /// <summary>
         /// Append a message to the message list for the upload status,adjust UploadErrorLevel to the maximum.
         /// </summary>
-        public void AddMessage(string Message, string FullFileName, int Level) {
+        public void AddMessage(string Message, string FullFileName = "", int Level = 0) {
             if (ConfigMetaData.LogToServer) {
                 var noteType = "M";
 
@@ -53,7 +52,7 @@ namespace uk.co.RenbeFen {
                 note.NoteDate = System.DateTime.Now;
                 // This overwrites the FullFileName set above, so each note carries the device user
                 // name rather than the file name passed in.
-                note.FullFileName = ARC_AiDE_Core.InterfaceLayer.SystemSettings.DeviceUserName();
+                note.FullFileName = InterfaceLayer.SystemSettings.DeviceUserName();
                 _MessageList.Add(note);
             }
         }
@@ -74,13 +73,13 @@ namespace uk.co.RenbeFen {
                 j.JobNo = Constants.LogToServerFolder;
                 // The device identity is added as a level 1 message before upload, so
                 // UploadErrorLevel is at least 1 once this runs.
-                AddMessage("UploadLogToKeyServer: IDENTMessage: \nRenbeFen Version: " + InterfaceLayer.SystemUtils.AppVersion + "\nRenbeFen Build: " + InterfaceLayer.SystemUtils.AppBuild + "\nDeviceId: " + ARC_AiDE_Core.InterfaceLayer.SystemSettings.DeviceUniqueIdentifier() + "\nDevice Name: " + InterfaceLayer.SystemSettings.DeviceName() + "\n Device OS Version: " + InterfaceLayer.SystemSettings.OSVersion + "\n", "", 1);
+                AddMessage("UploadLogToKeyServer: IDENTMessage: \nRenbeFen Version: " + InterfaceLayer.SystemUtils.AppVersion + "\nRenbeFen Build: " + InterfaceLayer.SystemUtils.AppBuild + "\nDeviceId: " + InterfaceLayer.SystemSettings.DeviceUniqueIdentifier() + "\nDevice Name: " + InterfaceLayer.SystemSettings.DeviceName() + "\n Device OS Version: " + InterfaceLayer.SystemSettings.OSVersion + "\n", "", 1);
                 // StringWriter makes the serializer declare utf-16, so the declaration is
                 // rewritten to utf-8 to match the encoding used for the bytes.
-                byte[] fileData = ARC_AiDE_Core.InterfaceLayer.Parse.ToByteArray(ToXML().Replace("encoding=\"utf-16\"", "encoding=\"utf-8\""));
+                byte[] fileData = InterfaceLayer.Parse.ToByteArray(ToXML().Replace("encoding=\"utf-16\"", "encoding=\"utf-8\""));
                 // Only an empty server response counts as success; the file name is the start time
                 // in the image filename format with ".txt" added.
-                if (KeyServerInterface.UploadFile(j, fileData, ARC_AiDE_Core.InterfaceLayer.SystemSettings.DeviceUniqueIdentifier(), DateStarted.ToString(Constants.ImageFilenameFormat), "Log File", DateStarted.ToString(Constants.ImageFilenameFormat) + ".txt") == "") {
+                if (KeyServerInterface.UploadFile(j, fileData, InterfaceLayer.SystemSettings.DeviceUniqueIdentifier(), DateStarted.ToString(Constants.ImageFilenameFormat), "Log File", DateStarted.ToString(Constants.ImageFilenameFormat) + ".txt") == "") {
                     result = true;
                 }
             } else { result = true; }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using InterfaceLayer = uk.co.RenbeFen.MobileDevices.Android;
 
 namespace uk.co.RenbeFen
 {
@@ -47,7 +46,7 @@ namespace uk.co.RenbeFen
                         Height = (float)Convert.ToDouble(_string);
                         break;
                     case "LastModifiedDate":
-                        LastModifiedDate = MobileDevices.Android.SystemUtils.StringToDateTime(_string);
+                        LastModifiedDate = InterfaceLayer.SystemUtils.StringToDateTime(_string);
                         break;
                     default:
                         Debug.Output("VertexStructure: " + Constants.UnknownXML + parameter);
@@ -126,7 +125,7 @@ namespace uk.co.RenbeFen
         {
             string data = string.Empty;
             data += Offset + "\t<Orientation>" + Orientation.ToString() + "</Orientation>\n";
-            data += Offset + "\t<LastModifiedDate>" + MobileDevices.Android.SystemUtils.DateTimeToString(LastModifiedDate) + "</LastModifiedDate>\n";
+            data += Offset + "\t<LastModifiedDate>" + InterfaceLayer.SystemUtils.DateTimeToString(LastModifiedDate) + "</LastModifiedDate>\n";
             data += Offset + "\t<Height>" + Height.ToString() + "</Height>\n";
             data += Offset + "\t<Width>" + Width.ToString() + "</Width>\n";
             if (Lines.Count > 0)
@@ -153,7 +152,7 @@ namespace uk.co.RenbeFen
                     if (!LinesOnly)
                     {
                         _data += Offset + "\t<Orientation>" + data.Orientation.ToString() + "</Orientation>\n";
-                        _data += Offset + "\t<LastModifiedDate>" + MobileDevices.Android.SystemUtils.DateTimeToString(data.LastModifiedDate) + "</LastModifiedDate>\n";
+                        _data += Offset + "\t<LastModifiedDate>" + InterfaceLayer.SystemUtils.DateTimeToString(data.LastModifiedDate) + "</LastModifiedDate>\n";
                         _data += Offset + "\t<Height>" + data.Height.ToString() + "</Height>\n";
                         _data += Offset + "\t<Width>" + data.Width.ToString() + "</Width>\n";
                     }
@@ -209,7 +208,7 @@ namespace uk.co.RenbeFen
 
         public string Description = string.Empty;
 
-        public List<MobileDevices.Android.Point> Path = new List<MobileDevices.Android.Point>();
+        public List<InterfaceLayer.Point> Path = new List<InterfaceLayer.Point>();
 
         public Line() { }
 
@@ -275,17 +274,17 @@ namespace uk.co.RenbeFen
             L.b = (float)new Random().Next() / (float)Int32.MaxValue;
             L.a = 1.0f;
             for (int i = 0; i < PointCount; i++)
-                L.Path.Add(MobileDevices.Android.Point.Demo());
+                L.Path.Add(InterfaceLayer.Point.Demo());
 
             return L;
         }
 
-        private List<MobileDevices.Android.Point> NewPath(string data)
+        private List<InterfaceLayer.Point> NewPath(string data)
         {
             string parameter = string.Empty;
             string _data = string.Empty;
 
-            List<MobileDevices.Android.Point> NewPath = new List<MobileDevices.Android.Point>();
+            List<InterfaceLayer.Point> NewPath = new List<InterfaceLayer.Point>();
 
             while (data.Length > 2)
             {
@@ -301,13 +300,13 @@ namespace uk.co.RenbeFen
             return NewPath;
         }
 
-        private MobileDevices.Android.Point NewPoint(string data)
+        private InterfaceLayer.Point NewPoint(string data)
         {
             string parameter = string.Empty;
             string _data = string.Empty;
 
             // A missing X or Y stays 0.
-            MobileDevices.Android.Point NewPoint = new MobileDevices.Android.Point(0f, 0f);
+            InterfaceLayer.Point NewPoint = new InterfaceLayer.Point(0f, 0f);
 
             while (data.Length > 2)
             {
@@ -338,14 +337,14 @@ namespace uk.co.RenbeFen
             l.Description = this.Description;
             // Point references are shared with the source, so rotating the copy also rotates the
             // original's points.
-            foreach (MobileDevices.Android.Point p in this.Path)
+            foreach (InterfaceLayer.Point p in this.Path)
                 l.Path.Add(p);
             return l;
         }
 
         public void Rotate(int Rotation)
         {
-            foreach (MobileDevices.Android.Point point in Path)
+            foreach (InterfaceLayer.Point point in Path)
                 point.Rotate(Rotation);
         }
         /// <summary>
@@ -364,7 +363,7 @@ namespace uk.co.RenbeFen
                 data += Offset + "\t<Blue>" + b.ToString() + "</Blue>\n";
                 data += Offset + "\t<Alpha>" + a.ToString() + "</Alpha>\n";
                 data += Offset + "\t<Path>\n";
-                foreach (MobileDevices.Android.Point point in Path)
+                foreach (InterfaceLayer.Point point in Path)
                 {
                     data += Offset + "\t<Point>\n";
                     data += Offset + "\t\t<X>" + point.X.ToString() + "</X>\n";

@@ -5,7 +5,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Android.Dialog;
-using ARC_AiDE_Core;
 using uk.co.RenbeFen;
 using Android.Views.InputMethods;
 using ViewGroup = Android.Views.ViewGroup;

@@ -17,7 +17,7 @@ namespace uk.co.RenbeFen
 
         public static string Parse(string InputData, out string parameter, out string OutputData, out List<string> Elements)
         {
-            return MobileDevices.Android.XML.Parse(InputData, out parameter, out OutputData, out Elements);
+            return InterfaceLayer.XML.Parse(InputData, out parameter, out OutputData, out Elements);
         }
 
         /// <summary>
