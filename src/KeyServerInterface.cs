@@ -186,6 +186,25 @@ namespace uk.co.RenbeFen
 			}
 		}
 
+		/// <summary>
+		/// The user's permission flags ("YNNY…|Name", read by SecurityDescriptor.FromKeyServerData).
+		/// Any other reply is the server's refusal: null, with the reply in LastError.
+		/// </summary>
+		public static string ValidateUser(string userName, string password)
+		{
+			string reply = Call("ValidateUser", p => p.validateIOSUser(userName, password, ConfigMetaData.PushDeviceID ?? string.Empty,
+				InterfaceLayer.SystemSettings.DeviceUniqueIdentifier(), InterfaceLayer.SystemSettings.DeviceName()));
+			if (reply == null) return null;
+
+			string flags = reply.Split('|')[0].Trim();
+			if ((flags.Length == 0 && !reply.Contains("|")) || flags.Any(c => c != 'Y' && c != 'N'))
+			{
+				LastError = reply.Length > 0 ? reply : "The user name or password was not accepted.";
+				return null;
+			}
+			return reply;
+		}
+
 		public static string TestDocServer()
 		{
 			return Call("TestDocServer", p => p.IOSTestDocServer());
@@ -631,6 +650,28 @@ namespace uk.co.RenbeFen
 		{
 			return Call("UploadFile", p => p.UploadImageResult(job.JobNo, ConfigMetaData.UnknownCategory, name, caption, Convert.ToBase64String(data),
 				fileName, !job.IsEstimate, user));
+		}
+
+		/// <summary>
+		/// Stores a photo under its category and supplementary-request reference; "" when stored,
+		/// null on failure.
+		/// </summary>
+		public static string UploadImage(Photo photo, byte[] data, string fileName)
+		{
+			return Call("UploadImage", p => p.UploadImageResultSupp(photo.JobNo, photo.Category, System.IO.Path.GetFileNameWithoutExtension(fileName), photo.Caption,
+				Convert.ToBase64String(data), fileName, !photo.EstimateImage, ConfigMetaData.UserName, photo.SuppReference ?? string.Empty));
+		}
+
+		/// <summary>
+		/// Records on the server that the user has viewed an image.
+		/// </summary>
+		public static void ImageViewed(string imageId, string fileName, string user)
+		{
+			Call("ImageViewed", p =>
+			{
+				p.IOSAddImageViewedComment(imageId, fileName, user);
+				return string.Empty;
+			});
 		}
 
 		/// <summary>

@@ -125,12 +125,12 @@ namespace KeyServer
 				List<Rec> on = Data.OnJob(job["JobNo"]).Where(e => e["stages"].Split(',').Contains(s["no"])).ToList();
 				Rec first = Data.Table("Clock").FirstOrDefault(c => Data.Same(c["job"], job["JobNo"]) && c["stage"].Split(',').Contains(s["no"]));
 				Rec last = Data.Table("Clock").LastOrDefault(c => Data.Same(c["job"], job["JobNo"]) && c["stage"].Split(',').Contains(s["no"]));
-				string start = first == null ? "" : Data.Time(first["start"]).ToString("yyyy-MM-ddTHH:mm:ss");
+				string start = first == null ? "" : "<StartTime>" + Data.Time(first["start"]).ToString("yyyy-MM-ddTHH:mm:ss") + "</StartTime>";
 				double worked = Data.Worked(s);
 				xml += "<IOSStage><StageNumber>" + s["no"] + "</StageNumber><SequenceNumber>" + s["no"] + "</SequenceNumber><StageName>" + s["name"] +
 					"</StageName><Department>" + s["dept"] + "</Department><OriginalDepartment>" + s["dept"] + "</OriginalDepartment><AllowedHours>" +
 					Data.Hours(s.Num("allowed")) + "</AllowedHours><BookedHours>" + Data.Hours(worked) + "</BookedHours><WorkedHours>" + Data.Hours(worked) +
-					"</WorkedHours><Complete>" + (s.Is("complete") ? "True" : "False") + "</Complete><StartTime>" + start + "</StartTime><Used>True</Used><Status>" +
+					"</WorkedHours><Complete>" + (s.Is("complete") ? "True" : "False") + "</Complete>" + start + "<Used>True</Used><Status>" +
 					(on.Count > 0 ? "A" : "") + "</Status><OperativeInitials>" + string.Join(",", on.Select(e => e["id"])) + "</OperativeInitials><AllocatedTo>" +
 					s["allocated"] + "</AllocatedTo><LastOperatorInitials>" + (last?["man"] ?? "") + "</LastOperatorInitials><Description>" +
 					Data.Department(s["dept"])["name"] + "</Description></IOSStage>";

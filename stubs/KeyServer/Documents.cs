@@ -103,6 +103,18 @@ namespace KeyServer
 			return Ret("");
 		}
 
+		/// <summary>
+		/// A viewed image gets a note on its job saying who viewed it.
+		/// </summary>
+		static Reply ImageViewed(Request r)
+		{
+			Rec image = Need(Data.Table("Image").FirstOrDefault(i => i["id"] == r["ID"] || i["file"] == r["Name"]), "Image " + r["Name"]);
+			DateTime now = DateTime.Now;
+			Data.Table("Note").Add(new Rec { ["no"] = NextNo("Note", "no"), ["job"] = image["job"], ["user"] = r["USER"], ["date"] = now.ToString("dd/MM/yyyy"),
+				["time"] = ((int)now.TimeOfDay.TotalSeconds).ToString(), ["type"] = "V", ["text"] = "Image " + image["file"] + " viewed by " + r["USER"] });
+			return new Reply();
+		}
+
 		static Reply UploadPdf(Request r)
 		{
 			Rec pdf = Store(r["JobNumber"], r["Category"], r["Caption"], r["FileName"], r["PDF"], "", "ccpdf");

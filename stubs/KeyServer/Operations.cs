@@ -37,7 +37,7 @@ namespace KeyServer
 			["GetIOSImageList"] = r => Ret(Images(r["job"], true)), ["GetIOSImageListNT"] = r => Ret(Images(r["job"], false)),
 			["downloadImage"] = Download, ["GetIOSImgListUplCheck"] = UploadCheck,
 			["UploadImageResult"] = Upload, ["UploadImageResultSupp"] = Upload, ["UploadCCPDF"] = UploadPdf, ["GetCCPDF"] = GetPdf,
-			["UpdateSheetsDetails"] = SheetDetails,
+			["UpdateSheetsDetails"] = SheetDetails, ["IOSAddImageViewedComment"] = ImageViewed,
 			// reminders, supplementary requests
 			["getUserReminders"] = Reminders, ["setNewReminder"] = NewReminder, ["setReminderDone"] = ReminderDone,
 			["GetSuppJob"] = r => Ret(SuppHtml(s => Data.Same(s["job"], r["job"]))),
