@@ -1,5 +1,6 @@
 // The host's part: the command-line entry that loads the app, starts a screen and reads typed commands.
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -11,7 +12,23 @@ namespace AndroidHost
 		// AndroidHost.exe [--app PATH/RenbeFen.dll] [ACTIVITYNAME]
 		public static int Main(string[] args)
 		{
-			string appPath = Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), "RenbeFen.dll");
+			string exeDir = Path.GetDirectoryName(typeof(Program).Assembly.Location);
+			// The app's home folder is its private files folder, which it wipes on a first run, so
+			// the host runs it again with a home of its own beside the exe.
+			string files = Path.Combine(exeDir, "device", "files");
+			if (System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) != files)
+			{
+				Directory.CreateDirectory(files);
+				ProcessStartInfo child = new ProcessStartInfo("mono", string.Join(" ", new[] { typeof(Program).Assembly.Location }.Concat(args).Select(a => "\"" + a + "\"")));
+				child.UseShellExecute = false;
+				child.EnvironmentVariables["HOME"] = files;
+				using (Process process = Process.Start(child))
+				{
+					process.WaitForExit();
+					return process.ExitCode;
+				}
+			}
+			string appPath = Path.Combine(exeDir, "RenbeFen.dll");
 			string activityName = null;
 			for (int i = 0; i < args.Length; i++)
 			{

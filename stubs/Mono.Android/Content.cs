@@ -387,7 +387,7 @@ namespace Android.Content
 		void Apply();
 	}
 
-	// Shared preferences kept as XML in $HOME/.shared_prefs/NAME.xml.
+	// Shared preferences kept as XML in shared_prefs/NAME.xml beside the app's files folder ($HOME), as on a device.
 	public class SharedPreferences : Java.Lang.Object, ISharedPreferences, ISharedPreferencesEditor
 	{
 		private static readonly object _Lock = new object();
@@ -397,7 +397,7 @@ namespace Android.Content
 
 		public SharedPreferences(string name)
 		{
-			string folder = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), ".shared_prefs");
+			string folder = Path.Combine(Path.GetDirectoryName(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal)), "shared_prefs");
 			_File = Path.Combine(folder, name + ".xml");
 		}
 
