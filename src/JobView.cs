@@ -361,9 +361,8 @@ namespace uk.co.RenbeFen
             jobBase.Add(section);
 
 
-            // Here details is dereferenced without a null check, though it stays null when no
-            // employee was passed in.
-            if (details.ShouldShowSuppSection(Job))
+            // details stays null when no employee was passed in (the logged-in user's job list).
+            if (details != null && details.ShouldShowSuppSection(Job))
             {
                 section = InterfaceLayer.Section.NewSection("Supplementary Requests", null);
                 // Do not display this for non-invoice jobs
