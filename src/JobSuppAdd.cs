@@ -459,7 +459,7 @@ namespace uk.co.RenbeFen
 
                 if (TextChangedEventHandler != null && _entry != null)
                 {
-                    _entry.TextChanged += TextChangedEventHandler;
+                    TextChangedEventHandler(o, e);
                 }
             }
 
