@@ -346,7 +346,7 @@ namespace uk.co.RenbeFen
 				
 				
 				
-				ii.PutExtra("filtertype", FilterSearch);
+				ii.PutExtra("filtertype", FilterSearch.ToString());
 
 				ii.PutExtra("filterfield", field);
 				ii.PutExtra("filtervalue", pattern);

@@ -240,11 +240,7 @@ namespace Android.Content
 			return defaultValue;
 		}
 
-		public virtual string GetStringExtra(string name)
-		{
-			object value;
-			return Extras.TryGetValue(name, out value) && value != null ? value.ToString() : null;
-		}
+		public virtual string GetStringExtra(string name) { return Get<string>(name, null); }
 
 		public virtual string[] GetStringArrayExtra(string name) { return Get<string[]>(name, null); }
 		public virtual IList<string> GetStringArrayListExtra(string name) { return Get<IList<string>>(name, null); }
