@@ -202,12 +202,14 @@ namespace Android.Runtime
 				int workers, ports, maxWorkers, maxPorts;
 				ThreadPool.GetAvailableThreads(out workers, out ports);
 				ThreadPool.GetMaxThreads(out maxWorkers, out maxPorts);
-				int busy = (maxWorkers - workers) + (maxPorts - ports) - (Thread.CurrentThread.IsThreadPoolThread ? 1 : 0);
+				int busy = (maxWorkers - workers) + (maxPorts - ports) - (Thread.CurrentThread.IsThreadPoolThread ? 1 : 0) - _BasePoolBusy;
 				bool idle = _Queue.IsEmpty && busy <= 0 && Volatile.Read(ref PendingOperations) <= 0;
 				return !idle | AppThreadsRunning(idle);
 			}
 		}
 
+		// Pool threads already busy when the host began (a test runner's own), which are not the app's.
+		private static int _BasePoolBusy;
 		private static HashSet<string> _BaseThreads;
 		private static string _LastThreads = "";
 		private static DateTime _ThreadsSince = DateTime.UtcNow;
@@ -256,6 +258,11 @@ namespace Android.Runtime
 		public static void RecordBaseThreads()
 		{
 			_BaseThreads = null;
+			_BasePoolBusy = 0;
+			int workers, ports, maxWorkers, maxPorts;
+			ThreadPool.GetAvailableThreads(out workers, out ports);
+			ThreadPool.GetMaxThreads(out maxWorkers, out maxPorts);
+			_BasePoolBusy = (maxWorkers - workers) + (maxPorts - ports) - (Thread.CurrentThread.IsThreadPoolThread ? 1 : 0);
 			AppThreadsRunning(true);
 		}
 
