@@ -310,8 +310,10 @@ namespace Android.Runtime
 			activity.PerformCreate();
 			activity.PerformStart();
 			activity.PerformResume();
-			activity.BuildMenu();
+			// As on Android: the window is attached first, and the action bar's menu is built after
+			// (its creation is posted to run once the decor view is attached).
 			activity.OnAttachedToWindow();
+			activity.BuildMenu();
 			if (previous != null)
 			{
 				previous.PerformStop();
