@@ -174,8 +174,8 @@ namespace KeyServer
 
 		#region Clocking
 		/// <summary>
-		/// cangoon: Y when the job has an unfinished stage of the employee's departments, N
-		/// otherwise; cangooff: Y when the employee is on something to clock off; line: the
+		/// cangoon: Y when the job has an unfinished stage of the employee's departments, S when
+		/// those stages have no time left (only a supervisor may clock them on), N otherwise; cangooff: Y when the employee is on something to clock off; line: the
 		/// hours left on those stages.
 		/// </summary>
 		static Reply CanClock(Request r)
@@ -195,7 +195,7 @@ namespace KeyServer
 			{
 				List<Rec> own = OwnStages(e, job["JobNo"]).Where(s => !s.Is("complete")).ToList();
 				double left = own.Sum(s => s.Num("allowed") - Data.Worked(s));
-				on = own.Count > 0 ? "Y" : "N";
+				on = own.Count == 0 ? "N" : left <= 0 ? "S" : "Y";
 				line = own.Count == 0 ? "No open stage of job " + job["JobNo"] + " in your department" : left <= 0 ? "no time remaining on your stages" : Data.Hours(left) + " hours remaining on your stages";
 			}
 			return new Reply().S("cangoon", on).S("cangooff", e["job"] != "" ? "Y" : "N").S("line", line);
