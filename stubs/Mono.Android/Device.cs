@@ -203,12 +203,14 @@ namespace Android.Runtime
 				ThreadPool.GetAvailableThreads(out workers, out ports);
 				ThreadPool.GetMaxThreads(out maxWorkers, out maxPorts);
 				int busy = (maxWorkers - workers) + (maxPorts - ports) - (Thread.CurrentThread.IsThreadPoolThread ? 1 : 0);
-				bool idle = _Queue.IsEmpty && busy <= 0 && Volatile.Read(ref PendingOperations) <= 0;
+				bool idle = _Queue.IsEmpty && busy <= _BasePoolBusy && Volatile.Read(ref PendingOperations) <= 0;
 				return !idle | AppThreadsRunning(idle);
 			}
 		}
 
 		private static HashSet<string> _BaseThreads;
+		// Pool threads already busy when the host began (a test runner's own), not the app's work.
+		private static int _BasePoolBusy;
 		private static string _LastThreads = "";
 		private static DateTime _ThreadsSince = DateTime.UtcNow;
 
@@ -255,6 +257,10 @@ namespace Android.Runtime
 		// Marks the threads alive now as the host's own.
 		public static void RecordBaseThreads()
 		{
+			int workers, ports, maxWorkers, maxPorts;
+			ThreadPool.GetAvailableThreads(out workers, out ports);
+			ThreadPool.GetMaxThreads(out maxWorkers, out maxPorts);
+			_BasePoolBusy = Math.Max(0, (maxWorkers - workers) + (maxPorts - ports) - (Thread.CurrentThread.IsThreadPoolThread ? 1 : 0));
 			_BaseThreads = null;
 			AppThreadsRunning(true);
 		}
