@@ -654,11 +654,12 @@ namespace uk.co.RenbeFen
 
 		/// <summary>
 		/// Stores a photo under its category and supplementary-request reference; "" when stored,
-		/// null on failure.
+		/// null on failure. The call has no notes field: a photo without a caption sends the notes
+		/// typed for it as its caption.
 		/// </summary>
 		public static string UploadImage(Photo photo, byte[] data, string fileName)
 		{
-			return Call("UploadImage", p => p.UploadImageResultSupp(photo.JobNo, photo.Category, System.IO.Path.GetFileNameWithoutExtension(fileName), photo.Caption,
+			return Call("UploadImage", p => p.UploadImageResultSupp(photo.JobNo, photo.Category, System.IO.Path.GetFileNameWithoutExtension(fileName), string.IsNullOrEmpty(photo.Caption) ? photo.Notes : photo.Caption,
 				Convert.ToBase64String(data), fileName, !photo.EstimateImage, ConfigMetaData.UserName, photo.SuppReference ?? string.Empty));
 		}
 

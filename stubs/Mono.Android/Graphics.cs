@@ -454,18 +454,24 @@ namespace Android.Graphics
 		public Bitmap(SD.Bitmap image)
 		{
 			Image = image;
+			_Width = image.Width;
+			_Height = image.Height;
 		}
 
 		public SD.Bitmap Image { get; private set; }
 
+		// As on Android, a recycled bitmap still reports its size.
+		private readonly int _Width;
+		private readonly int _Height;
+
 		public int Width
 		{
-			get { return Image.Width; }
+			get { return _Width; }
 		}
 
 		public int Height
 		{
-			get { return Image.Height; }
+			get { return _Height; }
 		}
 
 		public bool IsRecycled
