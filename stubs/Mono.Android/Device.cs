@@ -209,6 +209,7 @@ namespace Android.Runtime
 		}
 
 		private static HashSet<string> _BaseThreads;
+		private static string _UiThreadName;
 		// Pool threads already busy when the host began (a test runner's own), not the app's work.
 		private static int _BasePoolBusy;
 		private static string _LastThreads = "";
@@ -221,7 +222,8 @@ namespace Android.Runtime
 		{
 			try
 			{
-				string mainName = ThreadName("self");
+				// A new thread is named after the thread that started it: the UI thread, for the app's own.
+				string mainName = _UiThreadName ?? ThreadName("self");
 				List<string> tasks = Directory.GetDirectories("/proc/self/task").Select(Path.GetFileName).ToList();
 				if (_BaseThreads == null)
 				{
@@ -262,6 +264,20 @@ namespace Android.Runtime
 			ThreadPool.GetMaxThreads(out maxWorkers, out maxPorts);
 			_BasePoolBusy = Math.Max(0, (maxWorkers - workers) + (maxPorts - ports) - (Thread.CurrentThread.IsThreadPoolThread ? 1 : 0));
 			_BaseThreads = null;
+			try
+			{
+				// On a pool thread (a test runner's) the UI thread gets a name of its own, so that
+				// the threads it starts are told apart from the pool's.
+				if (Thread.CurrentThread.IsThreadPoolThread)
+				{
+					File.WriteAllText("/proc/thread-self/comm", "AndroidHost UI");
+				}
+				_UiThreadName = File.ReadAllText("/proc/thread-self/comm").Trim();
+			}
+			catch (Exception)
+			{
+				_UiThreadName = null;
+			}
 			AppThreadsRunning(true);
 		}
 
