@@ -316,10 +316,9 @@ namespace uk.co.RenbeFen
                                     EstimateNo = value;
                                     break;
                                 case "Flags":
-                                    // The loop stops one short of the value length, so the last
-                                    // character is never copied. A value longer than 17 characters
+                                    // One flag per character. A value longer than 16 characters
                                     // overflows the 16-entry array.
-                                    for (int i = 0; i < value.Length - 1; i++)
+                                    for (int i = 0; i < value.Length; i++)
                                     {
                                         Flags[i] = value.Substring(i, 1);
                                     }
@@ -332,7 +331,7 @@ namespace uk.co.RenbeFen
                                     break;
                                 case "FirstRegisteredDate":
                                     DateTime r;
-                                    if (DateTime.TryParse(value, out r))
+                                    if (DateTime.TryParseExact(value, "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out r))
                                     {
                                         FirstRegisteredDate = r;
                                     }
@@ -1083,9 +1082,8 @@ namespace uk.co.RenbeFen
             job = job + Offset + "\t<Engine>" + Parse.ToXML(Engine, PerformConversion) + "</Engine>\n";
 
             job = job + Offset + "\t<Flags>";
-            // Only the first 15 of the 16 flags are written; on reading back, the XML branch also
-            // drops the last character.
-            for (int x = 0; x < Flags.Length - 1; x++)
+            // All 16 flags, one character each.
+            for (int x = 0; x < Flags.Length; x++)
             {
                 job = job + Flags[x];
             }

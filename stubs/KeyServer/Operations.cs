@@ -180,6 +180,10 @@ namespace KeyServer
 			{
 				return "False";
 			}
+			if (v == "" && column.StartsWith("YN"))
+			{
+				return "N"; // the vehicle option flags are always Y or N
+			}
 			return v == "" && NumberColumns.Contains(column) ? "0" : v;
 		}
 
