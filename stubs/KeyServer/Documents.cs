@@ -46,7 +46,7 @@ namespace KeyServer
 					"</CategoryName><Caption>" + i["caption"] + "</Caption><Notes>" + i["notes"] + "</Notes><JobNo>" + i["job"] + "</JobNo><MD5>" + Md5Of(i) +
 					"</MD5><URL>" + i["id"] + "</URL><EstimateImage>" + (category.Is("est") ? "True" : "False") + "</EstimateImage><RecordView>" +
 					(category.Is("recordview") ? "True" : "False") + "</RecordView><SuppReference>" + i["supp"] + "</SuppReference><CreatedDate>" + i["created"] +
-					"</CreatedDate><User>" + i["user"] + "</User>" + (withData ? "<Image>" + i["text"] + "</Image>" : "") + "</Photo>");
+					"</CreatedDate>" + (withData ? "<Image>" + i["text"] + "</Image>" : "") + "</Photo>");
 			}
 			return xml.Append("</Photos>").ToString();
 		}

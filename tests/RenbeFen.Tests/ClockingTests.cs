@@ -90,7 +90,7 @@ namespace RenbeFen.Tests
 		}
 
 		[Fact]
-		public void BreakEndShiftOnSiteAndLunchEachMoveTheEmployeeOnTheBoard()
+		public void BreakEndShiftOnSiteLunchAndClockOffJobEachMoveTheEmployeeOnTheBoard()
 		{
 			using (App app = new App())
 			{
@@ -133,6 +133,12 @@ namespace RenbeFen.Tests
 				Assert.Contains("John Smith now clocked onto LUNCH", screen);
 				app.Run("tap OK");
 				Assert.Contains("- John Smith On Lunch Since", Board(app));
+
+				// Non-productive staff on a job clock off it onto site work.
+				screen = app.Run("tap Neil Price", "wait", "tap Clock Off Job", "wait", "tap No", "wait");
+				Assert.Contains("Neil Price now clocked onto onsite", screen);
+				app.Run("tap OK");
+				Assert.Contains("- Neil Price Onsite Since", Board(app));
 			}
 		}
 
