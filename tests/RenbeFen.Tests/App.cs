@@ -78,6 +78,27 @@ namespace RenbeFen.Tests
 			return screen;
 		}
 
+		/// <summary>
+		/// Logs in through the launcher's "Log In" tile.
+		/// </summary>
+		public string LogIn(string user, string password)
+		{
+			return Run("tap Log In", "type \"User Name\" " + user, "type Password " + password, "tap Login", "wait");
+		}
+
+		/// <summary>
+		/// From the launcher to a productive's status card, giving the clocking password if asked.
+		/// </summary>
+		public string Card(string employee, string password = null)
+		{
+			Run("tap Productives", "wait", "tap " + employee);
+			if (password != null)
+			{
+				Run("type Clocking " + password, "tap OK");
+			}
+			return Run("wait");
+		}
+
 		public static int FreePort()
 		{
 			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);

@@ -6,29 +6,11 @@ namespace RenbeFen.Tests
 	public class ClockingTests
 	{
 		/// <summary>
-		/// From the launcher to an employee's status card, giving the clocking password if asked.
-		/// </summary>
-		static string Card(App app, string employee, string password = null)
-		{
-			app.Run("tap Productives", "wait", "tap " + employee);
-			if (password != null)
-			{
-				app.Run("type Clocking " + password, "tap OK");
-			}
-			return app.Run("wait");
-		}
-
-		/// <summary>
 		/// The productives board, opened from the launcher (where a finished clocking returns).
 		/// </summary>
 		static string Board(App app)
 		{
 			return app.Run("tap Productives", "wait");
-		}
-
-		static string LogIn(App app, string user, string password)
-		{
-			return app.Run("tap Log In", "type User " + user, "type Password " + password, "tap Login", "wait");
 		}
 
 		static bool StripComplete()
@@ -41,7 +23,7 @@ namespace RenbeFen.Tests
 		{
 			using (App app = new App())
 			{
-				Card(app, "Anne Brown", "1234");
+				app.Card("Anne Brown", "1234");
 				string screen = app.Run("tap Clock On", "wait");
 				Assert.Contains("- Previous Jobs", screen);
 				Assert.Contains("- Allocated", screen);
@@ -69,7 +51,7 @@ namespace RenbeFen.Tests
 		{
 			using (App app = new App())
 			{
-				Card(app, "John Smith");
+				app.Card("John Smith");
 				string screen = app.Run("tap Change Stage", "wait");
 				Assert.Contains("== Job 72900  Select Stage ==", screen);
 				Assert.Contains("Active: JS", screen);
@@ -99,7 +81,7 @@ namespace RenbeFen.Tests
 				ConfigMetaData.CanClockLunch = true;
 				ConfigMetaData.CanClockOnsite = true;
 
-				string screen = Card(app, "John Smith");
+				string screen = app.Card("John Smith");
 				Assert.Contains("- Clock On Break", screen);
 				Assert.Contains("- Clock On Lunch", screen);
 				Assert.DoesNotContain("Clock On Site", screen);
@@ -148,7 +130,7 @@ namespace RenbeFen.Tests
 			using (App app = new App())
 			{
 				// Her Paint stage of 72901 has no time left: the server answers neither Y nor N.
-				Card(app, "Anne Brown", "1234");
+				app.Card("Anne Brown", "1234");
 				string screen = app.Run("tap Clock On", "tap 72901", "wait");
 				Assert.Contains("== Job 72901  Select Stage ==", screen);
 				Assert.Contains("- No Time Remaining", screen);
@@ -162,14 +144,14 @@ namespace RenbeFen.Tests
 
 				// A logged-in user without workshop control changes nothing.
 				app.Run("back", "back", "back", "back", "back");
-				Assert.Contains("Log Out", LogIn(app, "abrown", "ab123"));
-				Card(app, "Anne Brown", "1234");
+				Assert.Contains("Log Out", app.LogIn("abrown", "ab123"));
+				app.Card("Anne Brown", "1234");
 				Assert.DoesNotContain("[Menu: Clock On]", app.Run("tap Clock On", "tap 72901", "wait"));
 
 				// Workshop control overrides the answer that is neither Y nor N.
 				app.Run("back", "back", "back", "back", "back", "tap Log Out");
-				Assert.Contains("Log Out", LogIn(app, "admin", "admin"));
-				Card(app, "Anne Brown", "1234");
+				Assert.Contains("Log Out", app.LogIn("admin", "admin"));
+				app.Card("Anne Brown", "1234");
 				screen = app.Run("tap Clock On", "tap 72901", "wait");
 				Assert.Contains("- No Time Remaining", screen);
 				Assert.Contains("[Menu: Clock On]", screen);
@@ -181,8 +163,8 @@ namespace RenbeFen.Tests
 		{
 			using (App app = new App())
 			{
-				LogIn(app, "admin", "admin");
-				Card(app, "Anne Brown", "1234");
+				app.LogIn("admin", "admin");
+				app.Card("Anne Brown", "1234");
 				string screen = app.Run("tap Clock On", "tap 72901", "wait", "menu Clock On", "wait");
 				Assert.Contains("There is no time remaining on Paint. Enter a reason to clock on", screen);
 
@@ -193,7 +175,7 @@ namespace RenbeFen.Tests
 				Assert.Contains("- Anne Brown\n", Board(app).Replace("\r", ""));
 
 				app.Run("back");
-				Card(app, "Anne Brown", "1234");
+				app.Card("Anne Brown", "1234");
 				screen = app.Run("tap Clock On", "tap 72901", "wait", "menu Clock On", "wait", "type Value Extra blending", "tap Ok", "wait");
 				Assert.Contains("Anne Brown now clocked onto 72901 (Paint)", screen);
 				app.Run("tap OK");
@@ -209,7 +191,7 @@ namespace RenbeFen.Tests
 				// The job is marked ready (as the job card's Ready switch does).
 				KeyServerInterface.SetFRV(new KeyServerJob() { JobNo = "72900" }, new EmployeeListEmployee() { ID = "JS" }, false, true, false);
 
-				Card(app, "Anne Brown", "1234");
+				app.Card("Anne Brown", "1234");
 				string screen = app.Run("tap Clock On", "tap 72900", "wait", "menu Clock On", "wait");
 				Assert.Contains("Job 72900 is marked as ready. Clock on anyway?", screen);
 				screen = app.Run("tap No", "wait");
@@ -217,7 +199,7 @@ namespace RenbeFen.Tests
 				Assert.Contains("- Anne Brown\n", Board(app).Replace("\r", ""));
 
 				app.Run("back");
-				Card(app, "Anne Brown", "1234");
+				app.Card("Anne Brown", "1234");
 				screen = app.Run("tap Clock On", "tap 72900", "wait", "menu Clock On", "wait", "tap Yes", "wait");
 				Assert.Contains("Anne Brown now clocked onto 72900 (Paint)", screen);
 				app.Run("tap OK");
@@ -238,7 +220,7 @@ namespace RenbeFen.Tests
 		{
 			using (App app = new App())
 			{
-				Card(app, "Anne Brown", "1234");
+				app.Card("Anne Brown", "1234");
 				Assert.Contains("[Menu: Clock On]", app.Run("tap Clock On", "tap 72900", "wait"));
 
 				// The server goes away (nothing listens at its address any more).

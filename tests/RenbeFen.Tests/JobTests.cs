@@ -8,22 +8,6 @@ namespace RenbeFen.Tests
 	public class JobTests
 	{
 		/// <summary>
-		/// Logs in through the launcher's "Log In" tile.
-		/// </summary>
-		internal static string LogIn(App app, string user, string password)
-		{
-			return app.Run("tap Log In", "type \"User Name\" " + user, "type Password " + password, "tap Login", "wait");
-		}
-
-		/// <summary>
-		/// Opens a productive's card from the launcher's "Productives" tile.
-		/// </summary>
-		internal static string OpenCard(App app, string employee)
-		{
-			return app.Run("tap Productives", "wait", "tap " + employee, "wait");
-		}
-
-		/// <summary>
 		/// From a productive's card: Search/Update Jobs, a search field, then the job's row.
 		/// </summary>
 		static string Find(App app, string field, string text, string jobNo)
@@ -36,7 +20,7 @@ namespace RenbeFen.Tests
 		{
 			using (App app = new App())
 			{
-				OpenCard(app, "John Smith");
+				app.Card("John Smith");
 				string list = app.Run("tap Search/Update Jobs", "wait", "type \"Key Tag\" k14", "wait");
 				Assert.Contains("Job 72901 Tag K14 CD34EFG VW Golf", list);
 				Assert.DoesNotContain("72900", list);
@@ -57,8 +41,8 @@ namespace RenbeFen.Tests
 				ConfigMetaData.SeparateValetAndQC = true;
 				try
 				{
-					LogIn(app, "admin", "admin");
-					OpenCard(app, "John Smith");
+					app.LogIn("admin", "admin");
+					app.Card("John Smith");
 					string card = Find(app, "Reg No", "ef56", "72902");
 					Assert.Contains("Set as Not Finished", card);
 					Assert.Contains("Set as Not Ready", card);
@@ -88,7 +72,7 @@ namespace RenbeFen.Tests
 		{
 			using (App app = new App())
 			{
-				OpenCard(app, "John Smith");
+				app.Card("John Smith");
 				Assert.Contains("== Job 72900 ==", app.Run("tap Current Activity", "wait"));
 				string parts = app.Run("tap Parts", "wait");
 				Assert.Contains("== Job 72900  Parts ==", parts);
@@ -144,8 +128,8 @@ namespace RenbeFen.Tests
 		{
 			using (App app = new App())
 			{
-				LogIn(app, "admin", "admin");
-				OpenCard(app, "John Smith");
+				app.LogIn("admin", "admin");
+				app.Card("John Smith");
 				Assert.Contains("Set as Not Finished", Find(app, "Job No", "72902", "72902"));
 
 				// Anne Brown clocks on to the job (from another device) while the card is open.
@@ -167,7 +151,7 @@ namespace RenbeFen.Tests
 		{
 			using (App app = new App())
 			{
-				OpenCard(app, "John Smith");
+				app.Card("John Smith");
 				app.Run("tap Current Activity", "wait");
 				// The server stops: nothing answers at the address Settings holds any more.
 				App.Configure("127.0.0.1", App.FreePort());

@@ -10,7 +10,7 @@ namespace RenbeFen.Tests
 		{
 			using (App app = new App())
 			{
-				string menu = JobTests.LogIn(app, "admin", "admin");
+				string menu = app.LogIn("admin", "admin");
 				Assert.Contains("Jobs", menu);
 				Assert.Contains("Log Out", menu);
 				Assert.True(ConfigMetaData.LoggedIn);
@@ -33,7 +33,7 @@ namespace RenbeFen.Tests
 		{
 			using (App app = new App())
 			{
-				string screen = JobTests.LogIn(app, "admin", "wrong");
+				string screen = app.LogIn("admin", "wrong");
 				Assert.Contains("Invalid user name or password", screen);
 				string menu = app.Run("tap OK");
 				Assert.Contains("Log In", menu);

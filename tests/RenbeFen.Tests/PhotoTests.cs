@@ -12,7 +12,8 @@ namespace RenbeFen.Tests
 		static string OpenJobImages(App app)
 		{
 			ConfigMetaData.PhotoFunctions = true; // a server-set flag, as a passed licence check would set it
-			return app.Run("tap Productives", "wait", "tap John Smith", "wait", "tap 72900", "tap Images");
+			app.Card("John Smith");
+			return app.Run("tap 72900", "tap Images");
 		}
 
 		static string Gallery()

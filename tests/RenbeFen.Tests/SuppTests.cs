@@ -9,7 +9,7 @@ namespace RenbeFen.Tests
 		{
 			using (App app = new App())
 			{
-				JobTests.OpenCard(app, "John Smith");
+				app.Card("John Smith");
 				string menu = app.Run("tap New Supplementary", "wait");
 				Assert.Contains("Job No 72900", menu);
 
@@ -31,7 +31,7 @@ namespace RenbeFen.Tests
 		{
 			using (App app = new App())
 			{
-				JobTests.OpenCard(app, "John Smith");
+				app.Card("John Smith");
 				string mine = app.Run("tap Supplementary Status", "wait");
 				Assert.Contains("John Smith  Supplementaries", mine);
 				Assert.Contains("Parts: Replace bumper clips", mine);

@@ -9,8 +9,8 @@ namespace RenbeFen.Tests
 		// Anne Brown's card (clocking password 1234) → Timesheets (timesheet password 5678).
 		static string OpenTimesheets(App app)
 		{
-			return app.Run("tap Productives", "wait", "tap Anne Brown", "type Password 1234", "tap OK", "wait",
-				"tap Timesheets", "type Password 5678", "tap OK", "wait");
+			app.Card("Anne Brown", "1234");
+			return app.Run("tap Timesheets", "type Password 5678", "tap OK", "wait");
 		}
 
 		static string Day(int fromToday)
