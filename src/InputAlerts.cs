@@ -112,8 +112,8 @@ namespace uk.co.RenbeFen
             void LoginStub(object o, DialogClickEventArgs e)
         {
             
-            // An empty username keeps the dialog open with no result; an empty password is
-            // allowed.
+            // An empty username keeps the dialog open with no result (shown again, as its
+            // buttons always dismiss it); an empty password is allowed.
             if (UserNameObject.Text.Length > 0)
             {
                 Intent result = new Intent();
@@ -121,6 +121,10 @@ namespace uk.co.RenbeFen
                 result.PutExtra("password", PasswordObject.Text);
                 SetResult(Result.Ok, result);
                 Finish();
+            }
+            else
+            {
+                LoginDialog.Show();
             }
         }
 

@@ -187,6 +187,19 @@ namespace uk.co.RenbeFen
 		}
 
 		/// <summary>
+		/// Whether staff may clock on break, lunch and site. False when the server gives no answer.
+		/// </summary>
+		public static bool GetClockOptions(out bool breakTime, out bool lunchTime, out bool onsiteTime)
+		{
+			bool brk = false, lunch = false, onsite = false;
+			bool answered = Call("GetClockOptions", p => { brk = p.GetClockOptions(out lunch, out onsite); return string.Empty; }) != null;
+			breakTime = brk;
+			lunchTime = lunch;
+			onsiteTime = onsite;
+			return answered;
+		}
+
+		/// <summary>
 		/// The user's permission flags ("YNNY…|Name", read by SecurityDescriptor.FromKeyServerData).
 		/// Any other reply is the server's refusal: null, with the reply in LastError.
 		/// </summary>

@@ -70,6 +70,14 @@ namespace uk.co.RenbeFen
 			ConfigMetaData.Locations = server.Locations;
 			ConfigMetaData.DifferenceBetweenServerAndDeviceTime = server.TimeDifferenceBetweenServerAndDevice;
 			ConfigMetaData.LastConfigCheck = DateTime.Now;
+			bool canBreak, canLunch, canOnsite;
+			if (KeyServerInterface.GetClockOptions(out canBreak, out canLunch, out canOnsite))
+			{
+				ConfigMetaData.CanClockBreak = canBreak;
+				ConfigMetaData.CanClockLunch = canLunch;
+				ConfigMetaData.CanClockOnsite = canOnsite;
+				ConfigMetaData.LastClockOptionsCheck = DateTime.Now;
+			}
 			ConfigMetaData.SaveConfiguration();
 		}
 

@@ -99,6 +99,8 @@ namespace AndroidHost
 					return Screen();
 				case "tap":
 					return Tap(rest);
+				case "icon":
+					return Tap(rest, true);
 				case "menu":
 					return Menu(rest);
 				case "type":
@@ -115,7 +117,7 @@ namespace AndroidHost
 				case "quit":
 					return "";
 				default:
-					return "[unknown command: " + verb + "; use screen, tap TEXT, menu TITLE, type FIELD TEXT, back, wait, pick FILE, quit]";
+					return "[unknown command: " + verb + "; use screen, tap TEXT, icon TEXT, menu TITLE, type FIELD TEXT, back, wait, pick FILE, quit]";
 			}
 		}
 
@@ -157,7 +159,8 @@ namespace AndroidHost
 			return message == null ? screen : screen + Environment.NewLine + message;
 		}
 
-		public string Tap(string text)
+		// ICON touches the left-hand square of the row (as wide as the row is high) instead of its middle.
+		public string Tap(string text, bool icon = false)
 		{
 			return Do(() =>
 			{
@@ -177,10 +180,10 @@ namespace AndroidHost
 				}
 				for (View view = entry.View; view != null; view = view == entry.Row ? null : view.Parent)
 				{
-					MotionEvent down = new MotionEvent(MotionEventActions.Down, view.Width / 2f, view.Height / 2f);
-					if (view.DispatchTouchEvent(down))
+					float x = icon ? view.Height / 2f : view.Width / 2f;
+					if (view.DispatchTouchEvent(new MotionEvent(MotionEventActions.Down, x, view.Height / 2f)))
 					{
-						view.DispatchTouchEvent(new MotionEvent(MotionEventActions.Up, view.Width / 2f, view.Height / 2f));
+						view.DispatchTouchEvent(new MotionEvent(MotionEventActions.Up, x, view.Height / 2f));
 						return null;
 					}
 				}

@@ -33,7 +33,10 @@ namespace KeyServer
 		/// </summary>
 		static string Images(string job, bool withData)
 		{
-			List<Rec> images = Data.Table("Image").Where(i => Data.Same(i["job"], job) && i["kind"] != "ccpdf").ToList();
+			// SortOrder keeps each category's photos together (the app starts a section at each change of category).
+			List<Rec> categories = Data.Table("ImageCategory");
+			List<Rec> images = Data.Table("Image").Where(i => Data.Same(i["job"], job) && i["kind"] != "ccpdf")
+				.OrderBy(i => categories.FindIndex(c => c["id"] == i["category"])).ToList();
 			if (images.Count == 0)
 			{
 				return "<AndNowForSomethingCompletelyDifferent/>";
@@ -46,7 +49,7 @@ namespace KeyServer
 					"</CategoryName><Caption>" + i["caption"] + "</Caption><Notes>" + i["notes"] + "</Notes><JobNo>" + i["job"] + "</JobNo><MD5>" + Md5Of(i) +
 					"</MD5><URL>" + i["id"] + "</URL><EstimateImage>" + (category.Is("est") ? "True" : "False") + "</EstimateImage><RecordView>" +
 					(category.Is("recordview") ? "True" : "False") + "</RecordView><SuppReference>" + i["supp"] + "</SuppReference><CreatedDate>" + i["created"] +
-					"</CreatedDate>" + (withData ? "<Image>" + i["text"] + "</Image>" : "") + "</Photo>");
+					"</CreatedDate><SortOrder>" + images.IndexOf(i) + "</SortOrder>" + (withData ? "<Image>" + i["text"] + "</Image>" : "") + "</Photo>");
 			}
 			return xml.Append("</Photos>").ToString();
 		}

@@ -14,6 +14,7 @@ namespace KeyServer
 		{
 			// settings / validity
 			["IOSserver_valid1_5"] = ServerValid, ["IOSTestDocServer"] = TestDocServer, ["GetImageConfig"] = ImageConfig,
+			["GetClockOptions"] = r => new Reply().B("BreakTime", Data.Config.Is("BreakTime")).B("LunchTime", Data.Config.Is("LunchTime")).B("OnsiteTime", Data.Config.Is("OnsiteTime")),
 			["validateIOSUser"] = ValidateUser, ["getUserslist"] = UserList,
 			// jobs
 			["getIOSjoblistWS"] = r => Ret(JobList(r.Values.ContainsKey("WorkShop") ? r.Int("WorkShop") : -1, false)),

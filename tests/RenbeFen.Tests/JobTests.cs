@@ -147,6 +147,18 @@ namespace RenbeFen.Tests
 		}
 
 		[Fact]
+		public void TheJobSpecIconOfARowHandsTheJobsSpecToTheViewerOrSaysThereIsNone()
+		{
+			using (App app = new App())
+			{
+				app.Card("John Smith");
+				app.Run("tap Search/Update Jobs", "wait", "type \"Job No\" 729", "wait");
+				Assert.Contains("/ARC_AiDE_JobSpec.pdf (application/pdf)", app.Run("icon 72900", "wait"));
+				Assert.Contains("Job Spec Not Found.", app.Run("icon 72901", "wait"));
+			}
+		}
+
+		[Fact]
 		public void AStoppedServerGivesTheJobCardAndSearchANetworkErrorInsteadOfACrash()
 		{
 			using (App app = new App())

@@ -52,6 +52,8 @@ namespace RenbeFen.Tests
 				screen = app.Run("tap View Existing Images", "wait");
 				Assert.Contains("Front damage", screen);
 				Assert.Contains("Dented door", screen);
+				// One section per category: the new photo joins the job's other General ones.
+				Assert.Single(screen.Split('\n'), line => line.Trim() == "General");
 
 				KeyServerJob job = new KeyServerJob { JobNo = "72900" };
 				Photo uploaded = job.GetImages(true).Single(p => p.Caption == "Dented door");

@@ -40,15 +40,19 @@ namespace RenbeFen.Tests
 				Assert.Contains("- Current Activity On Job 72900", screen);
 				Assert.Contains("- Stages Strip", screen);
 				Assert.Contains("- Time Remaining 2.25", screen);
-				// The job's repair-method document (category RM) is found by the background load.
+				// The job's repair-method document (category RM) and its spec (default category) are found by the background load.
 				Assert.Contains("- View Repair Methods", screen);
+				Assert.Contains("- View Job Spec", screen);
 				Assert.Contains("- Change Stage", screen);
 				Assert.Contains("- Change Job", screen);
 				Assert.Contains("- End Shift", screen);
 				Assert.Contains("- Search/Update Jobs", screen);
 				Assert.DoesNotContain("Timesheets", screen);
 
-				screen = app.Run("tap Current Activity", "wait");
+				Assert.Contains("(application/pdf)", app.Run("tap View Job Spec"));
+				Assert.Contains("Bumper repair method", app.Run("tap View Repair Methods", "wait"));
+
+				screen = app.Run("back", "tap Current Activity", "wait");
 				Assert.Contains("== Job 72900 ==", screen);
 				Assert.Contains("AB12CDE", screen);
 
