@@ -33,6 +33,9 @@ namespace RenbeFen.Tests
 		{
 			using (App app = new App())
 			{
+				// No user name: the dialog stays for one.
+				Assert.Contains("| [User Name: ]", app.Run("tap Log In", "tap Login"));
+				app.Run("tap Cancel");
 				string screen = app.LogIn("admin", "wrong");
 				Assert.Contains("Invalid user name or password", screen);
 				string menu = app.Run("tap OK");
