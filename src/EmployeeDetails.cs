@@ -31,14 +31,13 @@ namespace uk.co.RenbeFen
 
 		#region Constructor Functions
 		/// <summary>
-		/// From the server's reply (EmployeeDets_Highlight). Values the app does not use (efficiency,
-		/// next stage and job, times, whole-job flag) are not kept. History entries without a job
+		/// From the server's reply (EmployeeDets_Highlight), less the values the app does not use
+		/// (efficiency, next stage and job, times, whole-job flag). History entries without a job
 		/// number are left out.
 		/// </summary>
-		public EmployeeDetails(string man, string name, string department, string currentJob, string status, string canNonRev, string effic,
-			string currentStage, string nextStage, string nextJob, string nonProd, string timeStarted, string timeRemaining,
-			string[] prevJobs, string[] jobDescriptions, bool[] highlights, string tsheetPwd, string clockPwd, string nStage,
-			string canWholeJob, string canCtrl, string canFinish, string canReady, string canValet, string canSupp)
+		public EmployeeDetails(string man, string name, string department, string currentJob, string status, string canNonRev,
+			string currentStage, string nonProd, string[] prevJobs, string[] jobDescriptions, bool[] highlights, string tsheetPwd, string clockPwd,
+			string canCtrl, string canFinish, string canReady, string canValet, string canSupp)
 		{
 			_EmployeeID = man ?? string.Empty;
 			_EmployeeName = name ?? string.Empty;

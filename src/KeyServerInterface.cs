@@ -359,10 +359,9 @@ namespace uk.co.RenbeFen
 					out prevJob5, out jd1, out jd2, out jd3, out jd4, out jd5, out tsheetPwd, out clockPwd, out nStage, out canWholeJob, out canCtrl,
 					out canFinish, out canReady, out canValet, out canSupp, out hp1, out hp2, out hp3, out hp4, out hp5);
 
-				return new EmployeeDetails(string.IsNullOrEmpty(man) ? employeeId : man, name, department, currentJob, status, canNonRev, effic,
-					currentStage, nextStage, nextJob, nonProd, timeStarted, timeRemaining,
-					new string[] { prevJob1, prevJob2, prevJob3, prevJob4, prevJob5 }, new string[] { jd1, jd2, jd3, jd4, jd5 },
-					new bool[] { hp1, hp2, hp3, hp4, hp5 }, tsheetPwd, clockPwd, nStage, canWholeJob, canCtrl, canFinish, canReady, canValet, canSupp);
+				return new EmployeeDetails(string.IsNullOrEmpty(man) ? employeeId : man, name, department, currentJob, status, canNonRev,
+					currentStage, nonProd, new string[] { prevJob1, prevJob2, prevJob3, prevJob4, prevJob5 }, new string[] { jd1, jd2, jd3, jd4, jd5 },
+					new bool[] { hp1, hp2, hp3, hp4, hp5 }, tsheetPwd, clockPwd, canCtrl, canFinish, canReady, canValet, canSupp);
 			});
 		}
 
