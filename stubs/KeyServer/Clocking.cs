@@ -38,11 +38,13 @@ namespace KeyServer
 			double worked = Data.Table("Clock").Where(c => c["man"] == e["id"] && Data.Same(c["job"], e["job"])).Sum(c => Data.Length(c));
 			double allowed = own.Sum(s => s.Num("allowed"));
 			return string.Join("|", new[] { e["dept"], Data.Department(e["dept"])["name"], e["id"], e["name"], e["efficiency"] == "" ? "100" : e["efficiency"],
-				e["job"], e["activity"], e["since"], StageNames(e), Data.Hours(allowed - own.Sum(s => Data.Worked(s))), Data.Hours(worked), Data.Hours(allowed),
+				e["job"], e["activity"], e["since"], StageNames(e), Data.Hours(own.Sum(Data.Left)), Data.Hours(worked), Data.Hours(allowed),
 				e["login"], e["depts"], e["workshop"] }.Select(Q));
 		}
 
 		static Rec Employee(Request r, string name) => Need(Data.Employee(r[name]), "Employee " + r[name]);
+
+		static Rec Job(Request r, string name) => Need(Data.Job(r[name]), "Job " + r[name]);
 
 		/// <summary>
 		/// The last five jobs the employee clocked on to, newest first.
@@ -66,7 +68,7 @@ namespace KeyServer
 				.S("current_job", e["job"]).S("Status", e["job"] != "" ? "Clocked on " + e["job"] : e["activity"] != "" ? e["activity"] : "Clocked off")
 				.S("CanNonRev", Flag(e, "cannonrev")).S("effic", e["efficiency"]).S("current_stage", StageNames(e)).S("next_stage", next?["name"] ?? "")
 				.S("next_job", allocated.FirstOrDefault() ?? "").S("non_prod", Data.Department(e["dept"])["name"].ToLower() == "non prod" ? "Y" : "N")
-				.S("time_started", e["since"]).S("time_remaining", Data.Hours(own.Sum(s => s.Num("allowed") - Data.Worked(s))));
+				.S("time_started", e["since"]).S("time_remaining", Data.Hours(own.Sum(s => Data.Left(s))));
 			for (int i = 0; i < 5; i++)
 			{
 				reply.S("prevJob" + (i + 1), i < history.Count ? history[i] : "");
@@ -120,11 +122,13 @@ namespace KeyServer
 		static string StagesXml(Rec job)
 		{
 			string xml = "<IOSStageList><StageError></StageError>";
+			List<Rec> onJob = Data.OnJob(job["JobNo"]);
 			foreach (Rec s in Data.Stages(job["JobNo"]))
 			{
-				List<Rec> on = Data.OnJob(job["JobNo"]).Where(e => e["stages"].Split(',').Contains(s["no"])).ToList();
-				Rec first = Data.Table("Clock").FirstOrDefault(c => Data.Same(c["job"], job["JobNo"]) && c["stage"].Split(',').Contains(s["no"]));
-				Rec last = Data.Table("Clock").LastOrDefault(c => Data.Same(c["job"], job["JobNo"]) && c["stage"].Split(',').Contains(s["no"]));
+				List<Rec> on = onJob.Where(e => e["stages"].Split(',').Contains(s["no"])).ToList();
+				List<Rec> clocks = Data.Table("Clock").Where(c => Data.Same(c["job"], job["JobNo"]) && c["stage"].Split(',').Contains(s["no"])).ToList();
+				Rec first = clocks.FirstOrDefault();
+				Rec last = clocks.LastOrDefault();
 				string start = first == null ? "" : "<StartTime>" + Data.Time(first["start"]).ToString("yyyy-MM-ddTHH:mm:ss") + "</StartTime>";
 				double worked = Data.Worked(s);
 				xml += "<IOSStage><StageNumber>" + s["no"] + "</StageNumber><SequenceNumber>" + s["no"] + "</SequenceNumber><StageName>" + s["name"] +
@@ -144,21 +148,21 @@ namespace KeyServer
 		/// </summary>
 		static Reply JobInfo4(Request r)
 		{
-			Rec job = Need(Data.Job(r["injobno"]), "Job " + r["injobno"]);
+			Rec job = Job(r, "injobno");
 			Rec e = Employee(r, "man");
 			string[] depts = Depts(e).Concat(new[] { r["dept"] }).ToArray();
 			List<string> lines = new List<string> { "Select the stage(s) of job " + job["JobNo"] + " for " + e["name"] };
 			foreach (Rec s in Data.Stages(job["JobNo"]))
 			{
 				string status = s.Is("complete") || !depts.Contains(s["dept"]) ? "H" : (Data.Same(e["job"], job["JobNo"]) && e["stages"].Split(',').Contains(s["no"])) || s["allocated"] == e["id"] ? "Y" : "N";
-				lines.Add(s["name"] + "|" + status + "|" + Data.Hours(s.Num("allowed") - Data.Worked(s)) + "|" + s["dept"] + "|" + Data.Department(s["dept"])["colour"]);
+				lines.Add(s["name"] + "|" + status + "|" + Data.Hours(Data.Left(s)) + "|" + s["dept"] + "|" + Data.Department(s["dept"])["colour"]);
 			}
 			return Ret(string.Join("\r\n", lines));
 		}
 
 		static Reply JobHours(Request r)
 		{
-			Rec job = Need(Data.Job(r["job"]), "Job " + r["job"]);
+			Rec job = Job(r, "job");
 			List<Rec> stages = Data.Stages(job["JobNo"]).Where(s => s["dept"] == r["dept"]).ToList();
 			if (stages.Count == 0)
 			{
@@ -194,7 +198,7 @@ namespace KeyServer
 			else
 			{
 				List<Rec> own = OwnStages(e, job["JobNo"]).Where(s => !s.Is("complete")).ToList();
-				double left = own.Sum(s => s.Num("allowed") - Data.Worked(s));
+				double left = own.Sum(s => Data.Left(s));
 				on = own.Count == 0 ? "N" : left <= 0 ? "S" : "Y";
 				line = own.Count == 0 ? "No open stage of job " + job["JobNo"] + " in your department" : left <= 0 ? "no time remaining on your stages" : Data.Hours(left) + " hours remaining on your stages";
 			}
@@ -251,7 +255,7 @@ namespace KeyServer
 			state["warned"] = "Y";
 			// 2: a reason when the chosen stages have no time left
 			List<Rec> picked = stages.Where(s => chosen.Contains(s["no"])).ToList();
-			if (picked.Count > 0 && picked.Sum(s => s.Num("allowed") - Data.Worked(s)) <= 0 && Get("reason") == "")
+			if (picked.Count > 0 && picked.Sum(s => Data.Left(s)) <= 0 && Get("reason") == "")
 			{
 				if (r["seq"] != "2")
 				{
@@ -293,9 +297,12 @@ namespace KeyServer
 				open["end"] = Now;
 				message = "Clocked off " + (open["job"] == "" ? "" : open["job"] + " ") + "after " + Data.Hours(Data.Length(open)) + " hours";
 			}
-			foreach (Rec s in complete ? leaving : new List<Rec>())
+			if (complete)
 			{
-				s["complete"] = "True";
+				foreach (Rec s in leaving)
+				{
+					s["complete"] = "True";
+				}
 			}
 			e["job"] = target == "onsite" ? "ONSITE" : target;
 			e["stages"] = string.Join(",", stages);
@@ -332,6 +339,7 @@ namespace KeyServer
 			string Dec(DateTime t) => Data.Hours(t.Hour + t.Minute / 60.0);
 			const string T = "&#09;";
 			double[] book = new double[3], work = new double[3];
+			DateTime lastDay = Data.Time(clocks[clocks.Count - 1]["start"]).Date;
 			string html = "<html><body><b>Timesheet for " + e["id"] + " " + from.ToString("dd/MM/yy") + " - " + to.ToString("dd/MM/yy") + "</b>\n";
 			foreach (IGrouping<DateTime, Rec> day in clocks.GroupBy(c => Data.Time(c["start"]).Date))
 			{
@@ -350,7 +358,7 @@ namespace KeyServer
 						Data.Hours(worked) + T + c["type"] + "</font>\n";
 					firstRow = false;
 				}
-				html += "<br><font size='10'>Day Summary Total (" + day.Key.ToString("dd/MM/yy") + ")</font>" + (day.Key == clocks.Max(c => Data.Time(c["start"]).Date) ? "" : "<br>\n");
+				html += "<br><font size='10'>Day Summary Total (" + day.Key.ToString("dd/MM/yy") + ")</font>" + (day.Key == lastDay ? "" : "<br>\n");
 			}
 			double percent = work[0] == 0 ? 0 : 100 * book[0] / work.Sum();
 			html += T + "Report Total" + T + Data.Hours(book.Sum()) + T + T + Data.Hours(work.Sum()) + T + "Revenue Hours" + T + Data.Hours(book[0]) + T + T + Data.Hours(work[0]) + T +

@@ -91,6 +91,8 @@ namespace KeyServer
 		public static double Worked(Rec stage) =>
 			stage.Num("worked") + Table("Clock").Where(c => Same(c["job"], stage["job"]) && c["stage"] == stage["no"]).Sum(c => Length(c));
 
+		public static double Left(Rec stage) => stage.Num("allowed") - Worked(stage);
+
 		public static double Length(Rec clock)
 		{
 			DateTime end = clock["end"] == "" ? DateTime.Now : Time(clock["end"]);

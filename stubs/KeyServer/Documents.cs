@@ -12,14 +12,14 @@ namespace KeyServer
 		#region Parts and notes
 		static Reply Parts(Request r)
 		{
-			string job = Need(Data.Job(r["job"]), "Job " + r["job"])["JobNo"];
+			string job = Job(r, "job")["JobNo"];
 			return Ret(string.Join("\r\n", Data.Table("Part").Where(p => Data.Same(p["job"], job)).OrderBy(p => p["type"])
 				.Select(p => string.Join("|", new[] { p["type"], p["location"], p["description"], p["part"], p["qty"] }.Select(Q)))));
 		}
 
 		static Reply Notes(Request r)
 		{
-			string job = Need(Data.Job(r["job"]), "Job " + r["job"])["JobNo"];
+			string job = Job(r, "job")["JobNo"];
 			return Ret(string.Join("\r\n", Data.Table("Note").Where(n => Data.Same(n["job"], job))
 				.Select(n => "'" + string.Join("','", n["no"], n["user"], n["date"], n["time"], n["type"], n["text"].Replace("','", "' , '")) + "'")));
 		}
@@ -42,14 +42,15 @@ namespace KeyServer
 				return "<AndNowForSomethingCompletelyDifferent/>";
 			}
 			StringBuilder xml = new StringBuilder("<Photos>");
-			foreach (Rec i in images)
+			for (int n = 0; n < images.Count; n++)
 			{
-				Rec category = Data.Table("ImageCategory").FirstOrDefault(c => c["id"] == i["category"]) ?? new Rec();
+				Rec i = images[n];
+				Rec category = categories.FirstOrDefault(c => c["id"] == i["category"]) ?? new Rec();
 				xml.Append("<Photo><PhotoFileName>" + i["file"] + "</PhotoFileName><Category>" + i["category"] + "</Category><CategoryName>" + category["desc"] +
 					"</CategoryName><Caption>" + i["caption"] + "</Caption><Notes>" + i["notes"] + "</Notes><JobNo>" + i["job"] + "</JobNo><MD5>" + Md5Of(i) +
 					"</MD5><URL>" + i["id"] + "</URL><EstimateImage>" + (category.Is("est") ? "True" : "False") + "</EstimateImage><RecordView>" +
 					(category.Is("recordview") ? "True" : "False") + "</RecordView><SuppReference>" + i["supp"] + "</SuppReference><CreatedDate>" + i["created"] +
-					"</CreatedDate><SortOrder>" + images.IndexOf(i) + "</SortOrder>" + (withData ? "<Image>" + i["text"] + "</Image>" : "") + "</Photo>");
+					"</CreatedDate><SortOrder>" + n + "</SortOrder>" + (withData ? "<Image>" + i["text"] + "</Image>" : "") + "</Photo>");
 			}
 			return xml.Append("</Photos>").ToString();
 		}
@@ -185,14 +186,15 @@ namespace KeyServer
 
 		static Reply SuppRequest(Request r)
 		{
-			Rec job = Need(Data.Job(r["job"]), "Job " + r["job"]);
+			Rec job = Job(r, "job");
 			Rec e = Employee(r, "man");
 			if (r["request"].Trim() == "")
 			{
 				throw new FaultException("The request is empty");
 			}
 			string type = SuppTypes.TryGetValue(r["types"], out string t) ? t : r["types"];
-			Rec s = new Rec { ["ref"] = DateTime.Now.ToString("yyyyMMddHHmmss") + NextNo("Supp", "no"), ["no"] = NextNo("Supp", "no"), ["job"] = job["JobNo"], ["man"] = e["id"],
+			string no = NextNo("Supp", "no");
+			Rec s = new Rec { ["ref"] = DateTime.Now.ToString("yyyyMMddHHmmss") + no, ["no"] = no, ["job"] = job["JobNo"], ["man"] = e["id"],
 				["date"] = Now, ["type"] = type, ["request"] = type + ": " + r["request"].Trim(), ["status"] = "Pending", ["reason"] = "" };
 			Data.Table("Supp").Add(s);
 			return new Reply().S("return", "Supplementary request " + s["ref"] + " submitted for job " + job["JobNo"]).S("Request_ID", s["ref"]);

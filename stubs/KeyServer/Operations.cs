@@ -24,12 +24,12 @@ namespace KeyServer
 			["getBookingsIOS"] = Bookings, ["UploadEstimateDetails"] = UploadEstimate,
 			// employees / clocking
 			["getIOSEmployeeslistExtraWS"] = r => Ret(string.Join("\r\n", Data.Table("Employee").Where(e => InWorkshop(e, r["WS"])).Select(EmployeeLine))),
-			["getIOSEmployeeDets"] = r => Ret(EmployeeLine(Need(Data.Employee(r["LoginName"]), "Employee " + r["LoginName"]))),
+			["getIOSEmployeeDets"] = r => Ret(EmployeeLine(Employee(r, "LoginName"))),
 			["EmployeeDets_Highlight"] = EmployeeDetails, ["getallocated2_highlight"] = Allocated,
 			["can_clock"] = CanClock, ["nclock"] = NClock,
 			["GetTimesIOS"] = Times, ["gettimes3"] = Times, ["gettimes2"] = Times,
 			// stages / departments
-			["getIOSStages_1"] = r => Ret(StagesXml(Need(Data.Job(r["job"]), "Job " + r["job"]))), ["Getjobinfo4"] = JobInfo4,
+			["getIOSStages_1"] = r => Ret(StagesXml(Job(r, "job"))), ["Getjobinfo4"] = JobInfo4,
 			["IOSGetDefaultStageList"] = r => Ret(string.Join("\r\n", Data.Table("Stage").Select(s => s["name"]).Distinct())),
 			["GetDept"] = r => new Reply().A("deptlist", Data.Table("Department").OrderBy(d => d.Num("id")).Select(d => d["name"]).ToList()),
 			["updIOSJobHours"] = JobHours,
@@ -169,7 +169,7 @@ namespace KeyServer
 				live["Status"] = job.Is("Finished") ? "Finished" : open == null ? "Work Complete" : "Awaiting " + open["name"];
 			}
 			live["AwaitingStage"] = open == null ? "" : open["name"];
-			live["TimeRemaining"] = Data.Hours(stages.Where(s => !s.Is("complete")).Sum(s => s.Num("allowed") - Data.Worked(s)));
+			live["TimeRemaining"] = Data.Hours(stages.Where(s => !s.Is("complete")).Sum(s => Data.Left(s)));
 			live["LastInitials"] = last?["man"] ?? job["LastInitials"];
 			return string.Join("|", Columns.Select(c => Field(live, c))) + "|EOR\r\n";
 		}
@@ -195,9 +195,9 @@ namespace KeyServer
 		static string JobList(int workshop, bool estimates) => string.Concat(Data.Table("Job")
 			.Where(j => j.Is("IsEstimate") == estimates && !j.Is("Collected") && (workshop <= 0 || (int)j.Num("WorkshopId") == workshop)).Select(JobLine));
 
-		static Reply GetJob(Request r) => Ret(JobLine(Need(Data.Job(r["job"]), "Job " + r["job"])));
+		static Reply GetJob(Request r) => Ret(JobLine(Job(r, "job")));
 
-		static bool Set(Rec job, Request r, string names)
+		static void Set(Rec job, Request r, string names)
 		{
 			foreach (string pair in names.Split(' '))
 			{
@@ -207,7 +207,6 @@ namespace KeyServer
 					job[p[0]] = r[p[1]];
 				}
 			}
-			return true;
 		}
 
 		static Reply UpdateJob(Request r)
@@ -241,7 +240,7 @@ namespace KeyServer
 		/// </summary>
 		static Reply SetFrv(Request r)
 		{
-			Rec job = Need(Data.Job(r["job"]), "Job " + r["job"]);
+			Rec job = Job(r, "job");
 			if (r.Bool("finished") && !job.Is("Finished") && Data.OnJob(job["JobNo"]).Count > 0)
 			{
 				throw new FaultException("Cannot set the job status whilst a technician is still active on it.");
@@ -257,7 +256,7 @@ namespace KeyServer
 
 		static Reply UpdateLocation(Request r)
 		{
-			Rec job = Need(Data.Job(r["job"]), "Job " + r["job"]);
+			Rec job = Job(r, "job");
 			Rec place = Data.Table("Location").FirstOrDefault(l => (int)l.Num("id") == r.Int("locn"));
 			if (place == null || place.Is("dead"))
 			{
@@ -269,7 +268,7 @@ namespace KeyServer
 
 		static Reply UpdateWorkshop(Request r)
 		{
-			Rec job = Need(Data.Job(r["JobID"]), "Job " + r["JobID"]);
+			Rec job = Job(r, "JobID");
 			Rec ws = Data.Table("Workshop").FirstOrDefault(w => (int)w.Num("id") == r.Int("NewWks"));
 			string error = ws == null || ws.Is("dead") ? "Workshop " + r["NewWks"] + " is not in use"
 				: Data.OnJob(job["JobNo"]).Count > 0 ? "A technician is still active on job " + job["JobNo"] : "";
@@ -280,7 +279,7 @@ namespace KeyServer
 			return new Reply().S("ErrorMsg", error).B("return", error == "");
 		}
 
-		static Reply Bookings(Request r) => Ret(string.Join("\r\n", Data.Stages(Need(Data.Job(r["Job"]), "Job " + r["Job"])["JobNo"])
+		static Reply Bookings(Request r) => Ret(string.Join("\r\n", Data.Stages(Job(r, "Job")["JobNo"])
 			.Select(s => s["name"] + " (" + Data.Department(s["dept"])["name"] + "): " + Data.Hours(s.Num("allowed")) + " hrs allowed, " + Data.Hours(Data.Worked(s)) + " worked")));
 
 		static Reply UploadEstimate(Request r)

@@ -100,7 +100,8 @@ namespace KeyServer
 				else if (context.Request.HttpMethod == "POST" && (path == "/soap" || path == "/soap/ikeyserver"))
 				{
 					string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
-					Send(context, 200, "text/xml; charset=utf-8", Answer(body, out int status), status);
+					string xml = Answer(body, out int status);
+					Send(context, status, "text/xml; charset=utf-8", xml);
 				}
 				else
 				{
@@ -114,10 +115,10 @@ namespace KeyServer
 			}
 		}
 
-		static void Send(HttpListenerContext context, int status, string type, string text, int overrideStatus = 0)
+		static void Send(HttpListenerContext context, int status, string type, string text)
 		{
 			byte[] bytes = Encoding.UTF8.GetBytes(text);
-			context.Response.StatusCode = overrideStatus != 0 ? overrideStatus : status;
+			context.Response.StatusCode = status;
 			context.Response.ContentType = type;
 			context.Response.ContentLength64 = bytes.Length;
 			context.Response.OutputStream.Write(bytes, 0, bytes.Length);
