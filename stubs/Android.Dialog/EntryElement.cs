@@ -1,5 +1,6 @@
 // Replaces the Android.Dialog element library: a text entry row (caption and edit box) and its Value.
 using System;
+using System.Linq;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
@@ -14,7 +15,6 @@ namespace Android.Dialog
 	{
 		protected EditText _entry;
 		private string _Value;
-		private bool _Typing;
 		private bool _Edited;
 
 		public EntryElement(string caption, string value) : base(caption)
@@ -40,7 +40,7 @@ namespace Android.Dialog
 			set
 			{
 				_Value = value;
-				if (_entry != null && !_Typing && _entry.Text != (value ?? string.Empty))
+				if (_entry != null && _entry.Text != (value ?? string.Empty))
 					_entry.Text = value ?? string.Empty;
 			}
 		}
@@ -61,14 +61,13 @@ namespace Android.Dialog
 
 		public override View GetView(Context context, View convertView, ViewGroup parent)
 		{
-			LastContext = context;
 			_entry = null;
 			View row = null;
 			if (LayoutId > 0)
 			{
 				row = LayoutInflater.FromContext(context).Inflate(LayoutId, parent, false);
-				_entry = Find<EditText>(row, null);
-				TextView label = Find<TextView>(row, typeof(EditText));
+				_entry = row.Descendants().OfType<EditText>().FirstOrDefault();
+				TextView label = row.Descendants().OfType<TextView>().FirstOrDefault(v => !(v is EditText));
 				if (label != null && !string.IsNullOrEmpty(Caption))
 					label.Text = Caption;
 			}
@@ -102,9 +101,7 @@ namespace Android.Dialog
 			EditText box = sender as EditText;
 			if (box == null || box != _entry)
 				return;
-			_Typing = true;
 			_Value = box.Text;
-			_Typing = false;
 			_Edited = true;
 			OnTyped();
 			Changed?.Invoke(this, EventArgs.Empty);
@@ -127,23 +124,6 @@ namespace Android.Dialog
 				return;
 			_Edited = false;
 			FinishedEditing?.Invoke(this, EventArgs.Empty);
-		}
-
-		/// <summary>The first view of type T in the tree (depth first), skipping views of type skip.</summary>
-		private static T Find<T>(View view, Type skip) where T : View
-		{
-			if (view is T && (skip == null || !skip.IsInstanceOfType(view)))
-				return (T)view;
-			ViewGroup group = view as ViewGroup;
-			if (group == null)
-				return null;
-			for (int i = 0; i < group.ChildCount; i++)
-			{
-				T found = Find<T>(group.GetChildAt(i), skip);
-				if (found != null)
-					return found;
-			}
-			return null;
 		}
 	}
 }

@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using Android.OS;
 
@@ -103,38 +104,20 @@ namespace Android.Dialog
 			RadioSelectionChanged?.Invoke(this, EventArgs.Empty);
 		}
 
+		/// <summary>The radio rows of all sections, in order.</summary>
+		private IEnumerable<RadioElement> Radios()
+		{
+			return _Sections.SelectMany(section => section).OfType<RadioElement>();
+		}
+
 		internal int RadioIndexOf(RadioElement element)
 		{
-			int index = 0;
-			foreach (Section section in _Sections)
-			{
-				foreach (Element item in section)
-				{
-					if (item == element)
-						return index;
-					if (item is RadioElement)
-						index++;
-				}
-			}
-			return -1;
+			return Radios().ToList().IndexOf(element);
 		}
 
 		private RadioElement RadioAt(int wanted)
 		{
-			int index = 0;
-			foreach (Section section in _Sections)
-			{
-				foreach (Element item in section)
-				{
-					RadioElement radio = item as RadioElement;
-					if (radio == null)
-						continue;
-					if (index == wanted)
-						return radio;
-					index++;
-				}
-			}
-			return null;
+			return Radios().ElementAtOrDefault(wanted);
 		}
 	}
 

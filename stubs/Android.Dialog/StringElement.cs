@@ -40,11 +40,6 @@ namespace Android.Dialog
 			get { return string.IsNullOrEmpty(Value) ? Caption : Caption + ": " + Value; }
 		}
 
-		public override View GetView(Context context, View convertView, ViewGroup parent)
-		{
-			return TextRow(context);
-		}
-
 		public override void Selected()
 		{
 			Tapped?.Invoke(this, EventArgs.Empty);
