@@ -20,7 +20,7 @@ namespace AndroidHost
 		public static readonly TimeSpan WaitTimeout = TimeSpan.FromSeconds(30);
 		private readonly List<string> _Notices = new List<string>();
 
-		// One line of the screen: a view (or dialog button/item) and the text shown for it.
+		// One line of the screen: a view (or dialog button) and the text shown for it.
 		private class Entry
 		{
 			public string Text;
@@ -29,8 +29,6 @@ namespace AndroidHost
 			public ListView List;
 			public int Position = -1;
 			public View Row;
-			public AlertDialog Dialog;
-			public int Item = -1;
 		}
 
 		// Creates the app's [Application] class and runs its OnCreate on this (the UI) thread.
@@ -148,11 +146,7 @@ namespace AndroidHost
 			catch (Exception e)
 			{
 				Exception inner = e is TargetInvocationException && e.InnerException != null ? e.InnerException : e;
-				if (!AndroidEnvironment.Raise(inner))
-				{
-					message = "[unhandled " + inner.GetType().Name + ": " + inner.Message + "]";
-					Console.Error.WriteLine(inner);
-				}
+				message = Device.Unhandled(inner);
 			}
 			Device.RunPending();
 			string screen = Screen();
@@ -168,11 +162,6 @@ namespace AndroidHost
 				if (entry == null)
 				{
 					return "[nothing to tap shows \"" + text + "\"]";
-				}
-				if (entry.Dialog != null && entry.Item >= 0)
-				{
-					entry.Dialog.ClickItem(entry.Item);
-					return null;
 				}
 				if (!entry.View.Enabled)
 				{
@@ -399,10 +388,6 @@ namespace AndroidHost
 			{
 				entries.Add(new Entry { Text = "", Line = dialog.Message, View = null });
 			}
-			for (int i = 0; dialog.Items != null && i < dialog.Items.Length; i++)
-			{
-				entries.Add(new Entry { Text = dialog.Items[i], Line = "- " + dialog.Items[i], Dialog = dialog, Item = i });
-			}
 			if (dialog.View != null)
 			{
 				dialog.View.Layout(0, 0, Device.ScreenWidth, dialog.View.MeasureHeight(Device.ScreenWidth));
@@ -410,9 +395,9 @@ namespace AndroidHost
 			}
 			foreach (Button button in dialog.Buttons)
 			{
-				entries.Add(new Entry { Text = button.Text, Line = "[" + button.Text + "]", View = button, Dialog = dialog });
+				entries.Add(new Entry { Text = button.Text, Line = "[" + button.Text + "]", View = button });
 			}
-			return entries.Where(e => e.View != null || e.Item >= 0 || e.Line.Length > 0).ToList();
+			return entries;
 		}
 
 		private static void AddView(List<Entry> entries, View view, ListView list, int position, View row)
@@ -572,7 +557,7 @@ namespace AndroidHost
 		// The entry whose text is the given text, else the first that contains it (case-insensitive).
 		private static Entry Find(List<Entry> entries, string text)
 		{
-			List<Entry> candidates = entries.Where(e => e.View != null || e.Item >= 0).ToList();
+			List<Entry> candidates = entries.Where(e => e.View != null).ToList();
 			return candidates.FirstOrDefault(e => string.Equals(e.Text.Trim('[', ']'), text, StringComparison.OrdinalIgnoreCase))
 				?? candidates.FirstOrDefault(e => e.Text.IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0);
 		}

@@ -108,7 +108,7 @@ namespace Android.App
 			ContentView = view;
 			if (view != null)
 			{
-				Device.Attach(view, this);
+				view.DispatchAttachedToWindow();
 			}
 		}
 
@@ -167,11 +167,6 @@ namespace Android.App
 		public virtual void StartActivityForResult(Intent intent, int requestCode)
 		{
 			Device.StartActivity(this, intent, requestCode);
-		}
-
-		public void InvalidateOptionsMenu()
-		{
-			Device.Post(() => BuildMenu());
 		}
 
 		internal void BuildMenu()
@@ -309,10 +304,6 @@ namespace Android.App
 
 		public string Message { get; internal set; }
 
-		public string[] Items { get; internal set; }
-
-		internal EventHandler<DialogClickEventArgs> ItemsHandler;
-
 		public View View { get; internal set; }
 
 		public bool Cancelable { get; internal set; } = true;
@@ -322,22 +313,12 @@ namespace Android.App
 			return Buttons.Find(b => b.Id == whichButton);
 		}
 
-		// Taps list item number "which" as a person would.
-		public void ClickItem(int which)
-		{
-			Dismiss();
-			if (ItemsHandler != null)
-			{
-				ItemsHandler(this, new DialogClickEventArgs(which));
-			}
-		}
-
 		public override void Show()
 		{
 			base.Show();
 			if (View != null)
 			{
-				Device.Attach(View, Context);
+				View.DispatchAttachedToWindow();
 			}
 		}
 
@@ -371,13 +352,6 @@ namespace Android.App
 			public virtual AlertDialog.Builder SetCancelable(bool cancelable)
 			{
 				_Dialog.Cancelable = cancelable;
-				return this;
-			}
-
-			public virtual AlertDialog.Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler)
-			{
-				_Dialog.Items = items;
-				_Dialog.ItemsHandler = handler;
 				return this;
 			}
 

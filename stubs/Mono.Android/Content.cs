@@ -45,9 +45,7 @@ namespace Android.Content
 	public class Context : Java.Lang.Object
 	{
 		public const string ConnectivityService = "connectivity";
-		public const string InputMethodService = "input_method";
 		public const string TelephonyService = "phone";
-		public const string WifiService = "wifi";
 		public const string WindowService = "window";
 
 		public virtual Resources Resources
@@ -194,20 +192,9 @@ namespace Android.Content
 			return this;
 		}
 
-		public virtual Intent AddFlags(ActivityFlags flags)
-		{
-			Flags |= flags;
-			return this;
-		}
-
 		public virtual ComponentName ResolveActivity(PackageManager pm)
 		{
 			return new ComponentName(Component != null ? Component.FullName : "external");
-		}
-
-		public bool HasExtra(string name)
-		{
-			return Extras.ContainsKey(name);
 		}
 
 		private Intent Put(string name, object value)
@@ -246,7 +233,6 @@ namespace Android.Content
 		public virtual IList<string> GetStringArrayListExtra(string name) { return Get<IList<string>>(name, null); }
 		public virtual bool GetBooleanExtra(string name, bool defaultValue) { return Get(name, defaultValue); }
 		public virtual int GetIntExtra(string name, int defaultValue) { return Get(name, defaultValue); }
-		public virtual long GetLongExtra(string name, long defaultValue) { return Get(name, defaultValue); }
 		public virtual double GetDoubleExtra(string name, double defaultValue) { return Get(name, defaultValue); }
 
 		public override string ToString()
@@ -278,11 +264,6 @@ namespace Android.Content
 		public Stream OpenInputStream(Uri uri)
 		{
 			return File.OpenRead(uri.LocalPath);
-		}
-
-		public Stream OpenOutputStream(Uri uri)
-		{
-			return File.Create(uri.LocalPath);
 		}
 	}
 

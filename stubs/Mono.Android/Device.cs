@@ -185,27 +185,44 @@ namespace Android.Runtime
 				}
 				catch (Exception e)
 				{
-					if (!AndroidEnvironment.Raise(e))
+					string message = Unhandled(e);
+					if (message != null)
 					{
-						AddNotice("[unhandled " + e.GetType().Name + ": " + e.Message + "]");
-						Console.Error.WriteLine(e);
+						AddNotice(message);
 					}
 				}
 			}
 			return ran;
 		}
 
+		// Offers an exception that escaped the app's code to its handler: null when handled, else
+		// writes it to the error output and returns the message to show for it.
+		public static string Unhandled(Exception e)
+		{
+			if (AndroidEnvironment.Raise(e))
+			{
+				return null;
+			}
+			Console.Error.WriteLine(e);
+			return "[unhandled " + e.GetType().Name + ": " + e.Message + "]";
+		}
+
 		public static bool Busy
 		{
 			get
 			{
-				int workers, ports, maxWorkers, maxPorts;
-				ThreadPool.GetAvailableThreads(out workers, out ports);
-				ThreadPool.GetMaxThreads(out maxWorkers, out maxPorts);
-				int busy = (maxWorkers - workers) + (maxPorts - ports) - (Thread.CurrentThread.IsThreadPoolThread ? 1 : 0);
-				bool idle = _Queue.IsEmpty && busy <= _BasePoolBusy && Volatile.Read(ref PendingOperations) <= 0;
+				bool idle = _Queue.IsEmpty && PoolThreadsBusy() <= _BasePoolBusy && Volatile.Read(ref PendingOperations) <= 0;
 				return !idle | AppThreadsRunning(idle);
 			}
+		}
+
+		// The pool threads busy now, not counting the calling thread.
+		private static int PoolThreadsBusy()
+		{
+			int workers, ports, maxWorkers, maxPorts;
+			ThreadPool.GetAvailableThreads(out workers, out ports);
+			ThreadPool.GetMaxThreads(out maxWorkers, out maxPorts);
+			return (maxWorkers - workers) + (maxPorts - ports) - (Thread.CurrentThread.IsThreadPoolThread ? 1 : 0);
 		}
 
 		private static HashSet<string> _BaseThreads;
@@ -259,10 +276,7 @@ namespace Android.Runtime
 		// Marks the threads alive now as the host's own.
 		public static void RecordBaseThreads()
 		{
-			int workers, ports, maxWorkers, maxPorts;
-			ThreadPool.GetAvailableThreads(out workers, out ports);
-			ThreadPool.GetMaxThreads(out maxWorkers, out maxPorts);
-			_BasePoolBusy = Math.Max(0, (maxWorkers - workers) + (maxPorts - ports) - (Thread.CurrentThread.IsThreadPoolThread ? 1 : 0));
+			_BasePoolBusy = Math.Max(0, PoolThreadsBusy());
 			_BaseThreads = null;
 			try
 			{
@@ -370,10 +384,7 @@ namespace Android.Runtime
 					return;
 				}
 			}
-			foreach (Dialog dialog in Dialogs.Where(d => d.Context == activity).ToList())
-			{
-				Dialogs.Remove(dialog);
-			}
+			Dialogs.RemoveAll(d => d.Context == activity);
 			activity.PerformPause();
 			Activity caller = activity.Caller;
 			if (caller != null && activity.RequestCode >= 0 && Activities.Contains(caller))
@@ -417,7 +428,7 @@ namespace Android.Runtime
 
 		#endregion
 
-		#region Dialogs and views
+		#region Dialogs
 
 		public static void ShowDialog(Dialog dialog)
 		{
@@ -430,12 +441,6 @@ namespace Android.Runtime
 		public static void DismissDialog(Dialog dialog)
 		{
 			Dialogs.Remove(dialog);
-		}
-
-		// Tells a view tree that it is now in a window.
-		public static void Attach(View view, Context context)
-		{
-			view.DispatchAttachedToWindow();
 		}
 
 		#endregion
@@ -466,10 +471,6 @@ namespace Android.Runtime
 					return new Android.Telephony.TelephonyManager();
 				case Context.ConnectivityService:
 					return new Android.Net.ConnectivityManager();
-				case Context.WifiService:
-					return new Android.Net.Wifi.WifiManager();
-				case Context.InputMethodService:
-					return new Android.Views.InputMethods.InputMethodManager();
 				default:
 					return null;
 			}
@@ -488,26 +489,26 @@ namespace Android.Runtime
 			}
 		}
 
-		// The name of a resource id of the given kind ("Layout", "Id", "Drawable", "Mipmap"), or null.
-		public static string ResourceName(int id, string kind)
+		// The nested type of the app's Resource class for the given kind ("Layout", "Id", "Drawable", "Mipmap"), or null.
+		private static Type ResourceKind(string kind)
 		{
 			Type type = ResourceType;
-			if (type == null)
+			return type == null ? null : type.GetNestedTypes().FirstOrDefault(t => t.Name == kind);
+		}
+
+		// The name of a resource id of the given kind, or null.
+		public static string ResourceName(int id, string kind)
+		{
+			Type nested = ResourceKind(kind);
+			if (nested == null)
 			{
 				return null;
 			}
-			foreach (Type nested in type.GetNestedTypes())
+			foreach (FieldInfo field in nested.GetFields(BindingFlags.Public | BindingFlags.Static))
 			{
-				if (kind != null && nested.Name != kind)
+				if (field.FieldType == typeof(int) && (int)field.GetValue(null) == id)
 				{
-					continue;
-				}
-				foreach (FieldInfo field in nested.GetFields(BindingFlags.Public | BindingFlags.Static))
-				{
-					if (field.FieldType == typeof(int) && (int)field.GetValue(null) == id)
-					{
-						return field.Name;
-					}
+					return field.Name;
 				}
 			}
 			return null;
@@ -516,8 +517,7 @@ namespace Android.Runtime
 		// The id of a named resource of the given kind, or 0.
 		public static int ResourceId(string kind, string name)
 		{
-			Type type = ResourceType;
-			Type nested = type == null ? null : type.GetNestedTypes().FirstOrDefault(t => t.Name == kind);
+			Type nested = ResourceKind(kind);
 			FieldInfo field = nested == null ? null : nested.GetField(name, BindingFlags.Public | BindingFlags.Static);
 			return field == null ? 0 : (int)field.GetValue(null);
 		}

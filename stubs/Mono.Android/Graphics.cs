@@ -17,19 +17,15 @@ namespace Android.Graphics
 			_Argb = argb;
 		}
 
-		public Color(byte r, byte g, byte b) : this(255, r, g, b, 0)
+		public Color(byte r, byte g, byte b) : this(r, g, b, 255)
 		{
 		}
 
-		public Color(int r, int g, int b) : this(255, r, g, b, 0)
+		public Color(int r, int g, int b) : this(r, g, b, 255)
 		{
 		}
 
-		public Color(int r, int g, int b, int a) : this(a, r, g, b, 0)
-		{
-		}
-
-		private Color(int a, int r, int g, int b, int unused)
+		public Color(int r, int g, int b, int a)
 		{
 			_Argb = ((a & 255) << 24) | ((r & 255) << 16) | ((g & 255) << 8) | (b & 255);
 		}
@@ -58,8 +54,8 @@ namespace Android.Graphics
 			set { _Argb = Argb(A, R, G, value)._Argb; }
 		}
 
-		public static Color Argb(int alpha, int red, int green, int blue) { return new Color(alpha, red, green, blue, 0); }
-		public static Color Rgb(int red, int green, int blue) { return new Color(255, red, green, blue, 0); }
+		public static Color Argb(int alpha, int red, int green, int blue) { return new Color(red, green, blue, alpha); }
+		public static Color Rgb(int red, int green, int blue) { return new Color(red, green, blue, 255); }
 		public static int GetAlphaComponent(int color) { return (color >> 24) & 255; }
 		public static int GetRedComponent(int color) { return (color >> 16) & 255; }
 		public static int GetGreenComponent(int color) { return (color >> 8) & 255; }
@@ -123,27 +119,6 @@ namespace Android.Graphics
 		SubpixelText = 128
 	}
 
-	public enum TypefaceStyle
-	{
-		Normal = 0,
-		Bold = 1,
-		Italic = 2,
-		BoldItalic = 3
-	}
-
-	public class Typeface : Java.Lang.Object
-	{
-		public static readonly Typeface Default = new Typeface();
-		public static readonly Typeface DefaultBold = new Typeface { Style = TypefaceStyle.Bold };
-
-		public TypefaceStyle Style { get; private set; }
-
-		public static Typeface Create(Typeface family, TypefaceStyle style)
-		{
-			return new Typeface { Style = style };
-		}
-	}
-
 	public class Paint : Java.Lang.Object
 	{
 		public Paint()
@@ -181,8 +156,6 @@ namespace Android.Graphics
 		public bool SubpixelText { get; set; }
 		public virtual Paint.Align TextAlign { get; set; } = Paint.Align.Left;
 		public virtual float TextSize { get; set; } = 12;
-		public Typeface Typeface { get; private set; }
-		public Paint.Style PaintStyle { get; private set; } = Paint.Style.Fill;
 
 		public virtual float MeasureText(string text)
 		{
@@ -196,13 +169,6 @@ namespace Android.Graphics
 
 		public virtual void SetStyle(Paint.Style style)
 		{
-			PaintStyle = style;
-		}
-
-		public virtual Typeface SetTypeface(Typeface typeface)
-		{
-			Typeface = typeface;
-			return typeface;
 		}
 
 		public sealed class Align : Java.Lang.Object
@@ -428,14 +394,6 @@ namespace Android.Graphics
 		public virtual int Save()
 		{
 			return 1;
-		}
-
-		public virtual void Restore()
-		{
-		}
-
-		public virtual void Translate(float dx, float dy)
-		{
 		}
 
 		protected override void Dispose(bool disposing)

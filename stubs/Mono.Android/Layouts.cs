@@ -62,9 +62,9 @@ namespace Android.Views
 				linear.Orientation = Attr(element, "orientation") == "horizontal" ? Orientation.Horizontal : Orientation.Vertical;
 			}
 			ViewGroup group = view as ViewGroup;
-			foreach (XElement child in element.Elements())
+			if (group != null)
 			{
-				if (group != null)
+				foreach (XElement child in element.Elements())
 				{
 					group.AddView(Build(context, child));
 				}

@@ -383,17 +383,6 @@ namespace Android.Net
 	}
 }
 
-namespace Android.Net.Wifi
-{
-	public class WifiManager : Java.Lang.Object
-	{
-		public virtual bool IsWifiEnabled
-		{
-			get { return true; }
-		}
-	}
-}
-
 namespace Android.OS
 {
 	public static class Build
@@ -590,16 +579,6 @@ namespace Android.Text
 		public int AfterCount { get; }
 	}
 
-	public class AfterTextChangedEventArgs : EventArgs
-	{
-		public AfterTextChangedEventArgs(IEditable editable)
-		{
-			Editable = editable;
-		}
-
-		public IEditable Editable { get; }
-	}
-
 	public class TextPaint : Android.Graphics.Paint
 	{
 	}
@@ -639,13 +618,6 @@ namespace Android.Util
 		High = 240,
 		Xhigh = 320,
 		Xxhigh = 480
-	}
-
-	public enum ComplexUnitType
-	{
-		Px = 0,
-		Dip = 1,
-		Sp = 2
 	}
 
 	public interface IAttributeSet

@@ -58,19 +58,6 @@ namespace Android.Views
 		ActionModeOverlay = 10
 	}
 
-	[Flags]
-	public enum GravityFlags
-	{
-		NoGravity = 0,
-		Top = 48,
-		Bottom = 80,
-		Left = 3,
-		Right = 5,
-		CenterVertical = 16,
-		CenterHorizontal = 1,
-		Center = 17
-	}
-
 	public enum FocusSearchDirection
 	{
 		Down = 130
@@ -192,8 +179,6 @@ namespace Android.Views
 			get { return Bottom - Top; }
 		}
 
-		public int MinimumWidth { get; private set; }
-
 		public int MinimumHeight { get; private set; }
 
 		public virtual ViewGroup.LayoutParams LayoutParameters
@@ -215,8 +200,6 @@ namespace Android.Views
 		public virtual float ScaleX { get; set; } = 1;
 		public virtual float ScaleY { get; set; } = 1;
 		public Color BackgroundColor { get; private set; }
-		public Drawable Background { get; private set; }
-		public bool IsFocused { get; private set; }
 
 		public virtual IList<View> Touchables
 		{
@@ -227,14 +210,11 @@ namespace Android.Views
 
 		public event EventHandler Click;
 		public event EventHandler<View.TouchEventArgs> Touch;
+		// The app subscribes to KeyPress, but nothing on this stand-in raises it.
+#pragma warning disable CS0067
 		public event EventHandler<View.KeyEventArgs> KeyPress;
+#pragma warning restore CS0067
 		public event EventHandler<View.FocusChangeEventArgs> FocusChange;
-
-		// True when a person tapping the view would get a response from it.
-		public bool HasClickHandlers
-		{
-			get { return Click != null || Touch != null || _TouchListener != null; }
-		}
 
 		public virtual float GetX() { return _X; }
 		public virtual float GetY() { return _Y; }
@@ -242,9 +222,9 @@ namespace Android.Views
 		public virtual void SetY(float y) { _Y = y; }
 
 		public virtual void SetMinimumHeight(int minHeight) { MinimumHeight = minHeight; }
-		public virtual void SetMinimumWidth(int minWidth) { MinimumWidth = minWidth; }
+		public virtual void SetMinimumWidth(int minWidth) { }
 		public virtual void SetBackgroundColor(Color color) { BackgroundColor = color; }
-		public virtual void SetBackgroundDrawable(Drawable background) { Background = background; }
+		public virtual void SetBackgroundDrawable(Drawable background) { }
 		public virtual void SetWillNotDraw(bool willNotDraw) { }
 		public virtual void Invalidate() { }
 		public virtual void ForceLayout() { }
@@ -358,7 +338,6 @@ namespace Android.Views
 		// Gives or takes the focus, raising FocusChange.
 		public void SetFocus(bool hasFocus)
 		{
-			IsFocused = hasFocus;
 			if (FocusChange != null)
 			{
 				FocusChange(this, new View.FocusChangeEventArgs(true, hasFocus));
@@ -409,18 +388,6 @@ namespace Android.Views
 				PerformClick();
 			}
 			return true;
-		}
-
-		// Delivers a key press as Android does: KeyPress handlers first, then OnKeyUp/OnKeyDown.
-		public virtual bool DispatchKeyEvent(KeyEvent e)
-		{
-			if (KeyPress != null)
-			{
-				View.KeyEventArgs args = new View.KeyEventArgs(true, e);
-				KeyPress(this, args);
-				return args.Handled;
-			}
-			return false;
 		}
 
 		public interface IOnTouchListener
@@ -805,18 +772,5 @@ namespace Android.Views.InputMethods
 		Send = 4,
 		Next = 5,
 		Done = 6
-	}
-
-	public enum HideSoftInputFlags
-	{
-		None = 0
-	}
-
-	public class InputMethodManager : Java.Lang.Object
-	{
-		public bool HideSoftInputFromWindow(IntPtr windowToken, HideSoftInputFlags flags)
-		{
-			return true;
-		}
 	}
 }

@@ -60,10 +60,6 @@ namespace Android.Widget
 					watcher.OnTextChanged(new Java.Lang.String(text), 0, old.Length, text.Length);
 				}
 				Editable editable = new Editable(text);
-				if (AfterTextChanged != null)
-				{
-					AfterTextChanged(this, new AfterTextChangedEventArgs(editable));
-				}
 				foreach (ITextWatcher watcher in _Watchers.ToList())
 				{
 					watcher.AfterTextChanged(editable);
@@ -75,11 +71,7 @@ namespace Android.Widget
 
 		public virtual float TextSize { get; set; } = 14;
 
-		public GravityFlags Gravity { get; set; }
-
 		public Color TextColor { get; private set; } = Color.Black;
-
-		public Typeface Typeface { get; set; }
 
 		public virtual InputTypes InputType { get; set; }
 
@@ -88,22 +80,11 @@ namespace Android.Widget
 		public virtual TextPaint Paint { get; } = new TextPaint();
 
 		public event EventHandler<TextChangedEventArgs> TextChanged;
-		public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
 		public event EventHandler<TextView.EditorActionEventArgs> EditorAction;
 
 		public virtual void SetTextColor(Color color)
 		{
 			TextColor = color;
-		}
-
-		public virtual void SetTypeface(Typeface tf, TypefaceStyle style)
-		{
-			Typeface = tf;
-		}
-
-		public virtual void SetTextSize(ComplexUnitType unit, float size)
-		{
-			TextSize = size;
 		}
 
 		public virtual void SetRawInputType(InputTypes type)
@@ -164,15 +145,6 @@ namespace Android.Widget
 		public EditText(Context context, IAttributeSet attrs) : base(context, attrs)
 		{
 		}
-
-		public IEditable EditableText
-		{
-			get { return new Editable(Text); }
-		}
-
-		public void SetSelection(int index)
-		{
-		}
 	}
 
 	public class Button : TextView
@@ -206,11 +178,6 @@ namespace Android.Widget
 		public virtual void SetImageResource(int resId)
 		{
 			SetImageBitmap(BitmapFactory.DecodeResource(Resources, resId));
-		}
-
-		public virtual void SetImageDrawable(Drawable drawable)
-		{
-			Drawable = drawable;
 		}
 
 		public virtual void SetScaleType(ImageView.ScaleType scaleType)
@@ -299,10 +266,6 @@ namespace Android.Widget
 		}
 
 		public virtual void NotifyDataSetChanged()
-		{
-		}
-
-		public virtual void NotifyDataSetInvalidated()
 		{
 		}
 	}
