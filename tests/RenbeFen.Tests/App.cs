@@ -99,6 +99,14 @@ namespace RenbeFen.Tests
 			return Run("wait");
 		}
 
+		/// <summary>
+		/// From a productive's card: Search/Update Jobs, a search field, then the job's row.
+		/// </summary>
+		public string Find(string field, string text, string jobNo)
+		{
+			return Run("tap Search/Update Jobs", "wait", "type \"" + field + "\" " + text, "wait", "tap " + jobNo, "wait");
+		}
+
 		public static int FreePort()
 		{
 			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);

@@ -5,6 +5,13 @@ namespace RenbeFen.Tests
 {
 	public class ClockingTests
 	{
+		// Anne Brown's card (clocking password 1234) → Clock On → the stages of the job.
+		static string StageList(App app, string job)
+		{
+			app.Card("Anne Brown", "1234");
+			return app.Run("tap Clock On", "tap " + job, "wait");
+		}
+
 		/// <summary>
 		/// The productives board, opened from the launcher (where a finished clocking returns).
 		/// </summary>
@@ -130,8 +137,7 @@ namespace RenbeFen.Tests
 			using (App app = new App())
 			{
 				// Her Paint stage of 72901 has no time left: the server answers neither Y nor N.
-				app.Card("Anne Brown", "1234");
-				string screen = app.Run("tap Clock On", "tap 72901", "wait");
+				string screen = StageList(app, "72901");
 				Assert.Contains("== Job 72901  Select Stage ==", screen);
 				Assert.Contains("- No Time Remaining", screen);
 				Assert.DoesNotContain("[Menu: Clock On]", screen);
@@ -145,14 +151,12 @@ namespace RenbeFen.Tests
 				// A logged-in user without workshop control changes nothing.
 				app.Run("back", "back", "back", "back", "back");
 				Assert.Contains("Log Out", app.LogIn("abrown", "ab123"));
-				app.Card("Anne Brown", "1234");
-				Assert.DoesNotContain("[Menu: Clock On]", app.Run("tap Clock On", "tap 72901", "wait"));
+				Assert.DoesNotContain("[Menu: Clock On]", StageList(app, "72901"));
 
 				// Workshop control overrides the answer that is neither Y nor N.
 				app.Run("back", "back", "back", "back", "back", "tap Log Out");
 				Assert.Contains("Log Out", app.LogIn("admin", "admin"));
-				app.Card("Anne Brown", "1234");
-				screen = app.Run("tap Clock On", "tap 72901", "wait");
+				screen = StageList(app, "72901");
 				Assert.Contains("- No Time Remaining", screen);
 				Assert.Contains("[Menu: Clock On]", screen);
 			}
@@ -164,8 +168,8 @@ namespace RenbeFen.Tests
 			using (App app = new App())
 			{
 				app.LogIn("admin", "admin");
-				app.Card("Anne Brown", "1234");
-				string screen = app.Run("tap Clock On", "tap 72901", "wait", "menu Clock On", "wait");
+				StageList(app, "72901");
+				string screen = app.Run("menu Clock On", "wait");
 				Assert.Contains("There is no time remaining on Paint. Enter a reason to clock on", screen);
 
 				screen = app.Run("tap No", "wait");
@@ -175,8 +179,8 @@ namespace RenbeFen.Tests
 				Assert.Contains("- Anne Brown\n", Board(app).Replace("\r", ""));
 
 				app.Run("back");
-				app.Card("Anne Brown", "1234");
-				screen = app.Run("tap Clock On", "tap 72901", "wait", "menu Clock On", "wait", "type Value Extra blending", "tap Ok", "wait");
+				StageList(app, "72901");
+				screen = app.Run("menu Clock On", "wait", "type Value Extra blending", "tap Ok", "wait");
 				Assert.Contains("Anne Brown now clocked onto 72901 (Paint)", screen);
 				app.Run("tap OK");
 				Assert.Contains("- Anne Brown On Paint Stage of Job 72901", Board(app));
@@ -191,16 +195,16 @@ namespace RenbeFen.Tests
 				// The job is marked ready (as the job card's Ready switch does).
 				KeyServerInterface.SetFRV(new KeyServerJob() { JobNo = "72900" }, new EmployeeListEmployee() { ID = "JS" }, false, true, false);
 
-				app.Card("Anne Brown", "1234");
-				string screen = app.Run("tap Clock On", "tap 72900", "wait", "menu Clock On", "wait");
+				StageList(app, "72900");
+				string screen = app.Run("menu Clock On", "wait");
 				Assert.Contains("Job 72900 is marked as ready. Clock on anyway?", screen);
 				screen = app.Run("tap No", "wait");
 				Assert.Contains("Log In", screen);
 				Assert.Contains("- Anne Brown\n", Board(app).Replace("\r", ""));
 
 				app.Run("back");
-				app.Card("Anne Brown", "1234");
-				screen = app.Run("tap Clock On", "tap 72900", "wait", "menu Clock On", "wait", "tap Yes", "wait");
+				StageList(app, "72900");
+				screen = app.Run("menu Clock On", "wait", "tap Yes", "wait");
 				Assert.Contains("Anne Brown now clocked onto 72900 (Paint)", screen);
 				app.Run("tap OK");
 				Assert.Contains("- Anne Brown On Paint Stage of Job 72900", Board(app));
@@ -220,8 +224,7 @@ namespace RenbeFen.Tests
 		{
 			using (App app = new App())
 			{
-				app.Card("Anne Brown", "1234");
-				Assert.Contains("[Menu: Clock On]", app.Run("tap Clock On", "tap 72900", "wait"));
+				Assert.Contains("[Menu: Clock On]", StageList(app, "72900"));
 
 				// The server goes away (nothing listens at its address any more).
 				App.Configure("127.0.0.1", App.FreePort());

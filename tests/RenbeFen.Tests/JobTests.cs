@@ -7,14 +7,6 @@ namespace RenbeFen.Tests
 {
 	public class JobTests
 	{
-		/// <summary>
-		/// From a productive's card: Search/Update Jobs, a search field, then the job's row.
-		/// </summary>
-		static string Find(App app, string field, string text, string jobNo)
-		{
-			return app.Run("tap Search/Update Jobs", "wait", "type \"" + field + "\" " + text, "wait", "tap " + jobNo, "wait");
-		}
-
 		[Fact]
 		public void AJobFoundByKeyTagFromAProductivesCardOpensItsJobCard()
 		{
@@ -43,7 +35,7 @@ namespace RenbeFen.Tests
 				{
 					app.LogIn("admin", "admin");
 					app.Card("John Smith");
-					string card = Find(app, "Reg No", "ef56", "72902");
+					string card = app.Find("Reg No", "ef56", "72902");
 					Assert.Contains("Set as Not Finished", card);
 					Assert.Contains("Set as Not Ready", card);
 					Assert.Contains("Set as Valeted", card);
@@ -54,7 +46,7 @@ namespace RenbeFen.Tests
 
 					card = app.Run("tap OK", "back");
 					Assert.Contains("== John Smith ==", card);
-					card = Find(app, "Job No", "72902", "72902");
+					card = app.Find("Job No", "72902", "72902");
 					Assert.Contains("Set as Finished", card);
 					Assert.Contains("Set as Not Valeted", card);
 					// Neither finished nor ready: the ready toggle would only show "Set as Not Ready" had the change been lost.
@@ -130,7 +122,7 @@ namespace RenbeFen.Tests
 			{
 				app.LogIn("admin", "admin");
 				app.Card("John Smith");
-				Assert.Contains("Set as Not Finished", Find(app, "Job No", "72902", "72902"));
+				Assert.Contains("Set as Not Finished", app.Find("Job No", "72902", "72902"));
 
 				// Anne Brown clocks on to the job (from another device) while the card is open.
 				NClockRecord clock = new NClockRecord { EmployeeID = "AB", OnJobNumber = "72902", Stage = "1", Warned = "Y", SQL = "reason=Rework" };

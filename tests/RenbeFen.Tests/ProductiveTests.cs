@@ -33,7 +33,7 @@ namespace RenbeFen.Tests
 			using (App app = new App())
 			{
 				// John Smith has no clocking password: the card opens straight away.
-				string screen = app.Run("tap Productives", "wait", "tap John Smith", "wait");
+				string screen = app.Card("John Smith");
 				Assert.Contains("== John Smith ==", screen);
 				Assert.Contains("- Department Panel", screen);
 				Assert.Contains("- Efficiency 95%", screen);

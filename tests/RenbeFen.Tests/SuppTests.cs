@@ -37,7 +37,8 @@ namespace RenbeFen.Tests
 				Assert.Contains("Parts: Replace bumper clips", mine);
 				Assert.DoesNotContain("blending", mine);
 
-				app.Run("back", "tap Search/Update Jobs", "wait", "type \"Job No\" 72901", "wait", "tap 72901", "wait");
+				app.Run("back");
+				app.Find("Job No", "72901", "72901");
 				string job = app.Run("tap Supplementary Status", "wait");
 				Assert.Contains("Job 72901  Supplementaries", job);
 				Assert.Contains("Approved Authorised by admin Labour: Extra 1hr blending", job);

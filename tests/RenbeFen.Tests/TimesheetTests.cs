@@ -59,8 +59,8 @@ namespace RenbeFen.Tests
 		{
 			using (App app = new App())
 			{
-				string screen = app.Run("tap Productives", "wait", "tap Anne Brown", "type Password 1234", "tap OK", "wait",
-					"tap Timesheets", "type Password 1234", "tap OK", "wait");
+				app.Card("Anne Brown", "1234");
+				string screen = app.Run("tap Timesheets", "type Password 1234", "tap OK", "wait");
 				Assert.Contains("Incorrect Password", screen);
 				Assert.Contains("Anne Brown", app.Run("tap Ok"));
 				Assert.DoesNotContain("Start Date", app.Run("screen"));
