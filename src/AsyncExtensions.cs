@@ -12,22 +12,23 @@ namespace uk.co.RenbeFen
 			var tcs = new TaskCompletionSource<T>();
 			var type = eventSource.GetType();
 
-			// The event is looked up by the type's full name plus the event name, walking up the
-			// base types until it is found.
-			var ev = type.GetEvent(type.FullName + "." + eventName);
+			// The event is looked up by its plain name, or by the type's full name plus the event name,
+			// walking up the base types until it is found.
+			var ev = type.GetEvent(eventName) ?? type.GetEvent(type.FullName + "." + eventName);
 
-			while (ev == null && type != null)  {
+			while (ev == null && type.GetTypeInfo().BaseType != null)  {
 				type = type.GetTypeInfo().BaseType;
-				ev = type.GetEvent(type.FullName + "." + eventName);
+				ev = type.GetEvent(eventName) ?? type.GetEvent(type.FullName + "." + eventName);
 			}
 
-			EventHandler handler = null;
+			Delegate handler = null;
 			// The handler removes itself on the first raise, so the task completes exactly once.
-			handler = (sender, e) =>
+			EventHandler callback = (sender, e) =>
 				{
 					ev.RemoveEventHandler(eventSource, handler);
 					tcs.SetResult((T)e);
 				};
+			handler = Delegate.CreateDelegate(ev.EventHandlerType, callback.Target, callback.Method);
 
 			ev.AddEventHandler(eventSource, handler);
 			return tcs.Task;
