@@ -938,7 +938,7 @@ namespace uk.co.RenbeFen {
             xml += "\t<UserPassword>" + _UserPassword.ToString() + "</UserPassword>\n";
             xml += "\t<UserPasswordDigest>" + _UserPasswordDigest.ToString() + "</UserPasswordDigest>\n";
             xml += "\t<LoggedIn>" + _LoggedIn.ToString() + "</LoggedIn>\n";
-			xml += "\t<UserNameLastUsed>" + _UserNameLastUsed.ToString("dd/MM/yyyy HH:mm:ss") + "</UserNameLastUsed>\n";
+			xml += "\t<UserNameLastUsed>" + _UserNameLastUsed.ToString("dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "</UserNameLastUsed>\n";
             xml += "\t<PhotoFunctions>" + _PhotoFunctions.ToString() + "</PhotoFunctions>\n";
 			xml += "\t<BusinessManager>" + _BusinessManager.ToString() + "</BusinessManager>\n";
 			xml += "\t<SeparateValetAndQC>" + _SeparateValetAndQC.ToString() + "</SeparateValetAndQC>\n";
@@ -978,6 +978,7 @@ namespace uk.co.RenbeFen {
 
 			xml += BackCol.ToXML("\t", "BackCol");
             xml += TextCol.ToXML("\t", "TextCol");
+            xml += DigitalClockCol.ToXML("\t", "DigitalClockCol");
             xml += HighCol.ToXML("\t", "HighCol");
             xml += ButtonCol.ToXML("\t", "ButtonCol");
             xml += TitleCol.ToXML("\t", "TitleCol");
