@@ -239,8 +239,9 @@ namespace uk.co.RenbeFen
                 if (theName != null) {
                     switch (theName) {
                     case "REG":
-                        // Reads the element REG with quotes stripped, but ToXML writes RegNo, an
-                        // element this constructor does not accept.
+                    case "RegNo":
+                        // Reads the element REG, or RegNo as written by ToXML, with quotes
+                        // stripped.
                         _RegNo = theValue.Replace( "\"", "" );
                         break;
                     case "Note":
