@@ -298,11 +298,14 @@ namespace uk.co.RenbeFen
         }
 
         /// <summary>
-        /// Copy constructor. Mandatory and Attributes are not copied, so a copy has Mandatory set
-        /// to false and an empty attribute list.
+        /// Copy constructor. Mandatory and Attributes are copied along with the other fields.
         /// </summary>
         public CustomCheck( CustomCheck input )
         {
+            _Mandatory = input.Mandatory;
+            if (input.Attributes != null) {
+                _Attributes = new List<String>( input.Attributes );
+            }
             _ItemName = input.ItemName;
             _ItemType = input.ItemType;
             _ItemFriendlyName = input.ItemFriendlyName;
