@@ -168,9 +168,9 @@ namespace uk.co.RenbeFen
             {
 				case "company_name": result = StringDelimiter + ConfigMetaData.CompanyName + StringDelimiter; break;
                 // RunDateTime stays at DateTime.MinValue unless it is set elsewhere in this class.
-                // The fallback below uses the current time instead.
-                case "run_date": result = RunDateTime.ToString("dd/MM/yyyy"); break;
-                case "run_time": result = RunDateTime.ToString("HH:mm"); break;
+                // These cases and the fallback below use the current time instead.
+                case "run_date": result = System.DateTime.Now.ToString("dd/MM/yyyy"); break;
+                case "run_time": result = System.DateTime.Now.ToString("HH:mm"); break;
                 case "page_number": result = PageNumber.ToString("#0"); break;
                 case "page_total": result = PageTotal.ToString("#0"); break;
                 case "jb_jobno": result = StringDelimiter + j.JobNo + StringDelimiter; StringLength = 10; break;
@@ -373,15 +373,15 @@ namespace uk.co.RenbeFen
 
 		/// <summary>
 		/// Replaces every occurrence of a substring, ignoring case. For example, "Reg: JB_REGNO"
-		/// with "jb_regno" becomes "Reg: " followed by the value. The search starts again from the
-		/// beginning after each replacement. If ReplaceWith contains the substring itself, the loop
-		/// never ends. A null source returns null.
+		/// with "jb_regno" becomes "Reg: " followed by the value. The search resumes after each
+		/// inserted value, so text inserted by a replacement is not searched again. A null source
+		/// returns null.
 		/// </summary>
 		public string StringReplace(string SourceString, string SubstringToReplace, string ReplaceWith)
 		{
 			string UpperString;
 			string result = null;
-			int StringLoc, StringLen;
+			int StringLoc, StringLen, SearchFrom = 0;
 
 			if (SourceString == null)
 				return result;
@@ -389,15 +389,16 @@ namespace uk.co.RenbeFen
 			result = SourceString;
 			UpperString = SourceString.ToLower();
 			if (UpperString.Contains(SubstringToReplace.ToLower()))
-				while (UpperString.Contains(SubstringToReplace.ToLower()))
+				while (UpperString.IndexOf(SubstringToReplace.ToLower(), SearchFrom) >= 0)
 				{
-					StringLoc = UpperString.IndexOf(SubstringToReplace.ToLower());
+					StringLoc = UpperString.IndexOf(SubstringToReplace.ToLower(), SearchFrom);
 					StringLen = SubstringToReplace.Length;
 					// Positions are found in the lower-cased copy but cut from the original text,
 					// so the text around each match keeps its case. This depends on ToLower not
 					// changing the string's length.
 					result = result.Substring(0, StringLoc) + ReplaceWith + result.Substring(StringLoc + StringLen);
 					UpperString = result.ToLower();
+					SearchFrom = StringLoc + (ReplaceWith ?? string.Empty).Length;
 				}
 			return result;
 		}
