@@ -55,6 +55,12 @@ namespace uk.co.RenbeFen
                         _FontName = sValue;
                         break;
 
+                    case "fontname":
+                        // Older saves hold the name as a property and then an empty <fontname>.
+                        if (!string.IsNullOrEmpty(sValue))
+                            _FontName = sValue;
+                        break;
+
                     case "bold":
                         _Bold = Parse.ToBool(sValue);
                         break;
@@ -138,8 +144,7 @@ namespace uk.co.RenbeFen
             s += Offset + "\t<fontsize>" + _FontSize + "</fontsize>\n";
             s += Offset + "\t<fontcolour>" + _FontColour + "</fontcolour>\n";
             s += Offset + "\t<charspace>" + _CharSpace + "</charspace>\n";
-            // Written as <fontname>, while the constructor reads <font>, so this value is not read
-            // back in.
+            // Written as <fontname>; the constructor reads both <font> and <fontname>.
             s += Offset + "\t<fontname>" + _FontName + "</fontname>\n";
             s += Offset + "\t<bold>" + _Bold + "</bold>\n";
             s += Offset + "\t<italic>" + _Italic + "</italic>\n";
