@@ -269,7 +269,7 @@ namespace uk.co.RenbeFen
         string Evaluate(string input, Func<string, string, string> getValue)
         {
             string output = input.Trim();
-            string[] parts = output.Split(new string[] { "," }, StringSplitOptions.None);
+            string[] parts = SplitTopLevelCommas(output);
             if (parts.Length == 3)   // 4 if'ing it becomes 3
             {
                 if (parts[2].Substring(parts[2].Length - 1) == ")")
@@ -284,9 +284,9 @@ namespace uk.co.RenbeFen
                 }
 
 
-                // Split on all operators at once: "a>=b" becomes three pieces and is not
-                // evaluated, and "a!=b" leaves "!" on the left operand.
-                string[] eparts = parts[0].Split(new string[] { "=", "!=", "<>", ">", "<", ">=", "<=" }, StringSplitOptions.None);
+                // Split on all operators at once, two-character operators listed first so that
+                // "a>=b" and "a!=b" each give two pieces.
+                string[] eparts = parts[0].Split(new string[] { "!=", "<>", ">=", "<=", "=", ">", "<" }, StringSplitOptions.None);
                 if (eparts.Length == 2)
                 {
                     bool Replace = false;
@@ -430,9 +430,31 @@ namespace uk.co.RenbeFen
             return output;
 
         }
+
+        private static string[] SplitTopLevelCommas(string input)
+        {
+            List<string> result = new List<string>();
+            int depth = 0;
+            bool inQuote = false;
+            int start = 0;
+            for (int i = 0; i < input.Length; i++)
+            {
+                char c = input[i];
+                if (c == '\'') inQuote = !inQuote;
+                else if (!inQuote && c == '(') depth++;
+                else if (!inQuote && c == ')') depth--;
+                else if (!inQuote && c == ',' && depth <= 1)
+                {
+                    result.Add(input.Substring(start, i - start));
+                    start = i + 1;
+                }
+            }
+            result.Add(input.Substring(start));
+            return result.ToArray();
+        }
         /// <summary>
-        /// This is a case-insensitive replace that keeps the case of the surrounding text. If
-        /// ReplaceWith itself contains the search text, the loop never ends.
+        /// This is a case-insensitive replace that keeps the case of the surrounding text. The
+        /// search resumes after each inserted ReplaceWith, so its own text is not matched again.
         /// </summary>
         public string StringReplace(string SourceString, string SubstringToReplace, string ReplaceWith)
         {
@@ -444,12 +466,13 @@ namespace uk.co.RenbeFen
             string searchstring = SourceString.ToLower();
             if (searchstring.Contains(SubstringToReplace.ToLower()))
             {
-                while (searchstring.Contains(SubstringToReplace.ToLower()))
-            {
                 int Index = searchstring.IndexOf(SubstringToReplace.ToLower());
+                while (Index > -1)
+            {
                 int Length = SubstringToReplace.Length;
                 output = output.Substring(0, Index) + ReplaceWith + output.Substring(Index + Length);
                 searchstring = output.ToLower();
+                Index = searchstring.IndexOf(SubstringToReplace.ToLower(), Index + ReplaceWith.Length);
             }
             }
             return output;
