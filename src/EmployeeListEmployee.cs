@@ -258,7 +258,9 @@ namespace uk.co.RenbeFen
 				result = input.Substring (0, 1);
 				while (input.Contains (" ")) {
 					input = input.Substring (input.IndexOf (' ')).Trim ();
-					result += input.Substring (0, 1);
+					if (input.Length > 0) {
+						result += input.Substring (0, 1);
+					}
 				}
 			}
 			return result;
@@ -346,17 +348,17 @@ namespace uk.co.RenbeFen
 					{
 						_CanValet = true;
 					}
-                    if (flags.Substring(0, 1) == "Y")
+                    if (flags.Substring(1, 1) == "Y")
 					{
 						_CanReady = true;
 					}
-                    if (flags.Substring(0, 1) == "Y")
+                    if (flags.Substring(2, 1) == "Y")
 					{
 						_CanFinish = true;
 					}
-                    if (flags.Substring(0, 1) == "Y")
+                    if (flags.Substring(3, 1) == "Y")
 					{
-						_CanValet = true;
+						_CanControl = true;
 					}
 				}
 			}
@@ -724,7 +726,9 @@ namespace uk.co.RenbeFen
 						}
 						// Only the last separator becomes " and ". Any earlier ones become ", " on
 						// the next line, so the order of these two steps matters.
-						result = result.Substring (0, result.LastIndexOf ("&")) + " and " + result.Substring (result.LastIndexOf ("&") + 1);
+						if (result.LastIndexOf ("&") >= 0) {
+							result = result.Substring (0, result.LastIndexOf ("&")) + " and " + result.Substring (result.LastIndexOf ("&") + 1);
+						}
 						result = result.Replace ("&", ", ");
 						result = result + " Stages";
 					} else {
