@@ -102,7 +102,7 @@ namespace uk.co.RenbeFen
 
             // The buffer is sized from the whole stream length minus the IV, so the stream is
             // assumed to start at position 0; for example 48 bytes in give a 32-byte buffer even
-            // though padding makes the plaintext shorter, and the unused tail stays zero.
+            // though padding makes the plaintext shorter, so the result is cut to the bytes read.
             byte[] buffer = new byte[encryptedInput.Length - 16];
             var iv = new byte[16];
             encryptedInput.Read(iv, 0, iv.Length);
@@ -115,10 +115,12 @@ namespace uk.co.RenbeFen
                 {
                     using (var cs = new CryptoStream(encryptedInput, decryptor, CryptoStreamMode.Read))
                     {
-                        // A single Read call fills the buffer; the return count is not checked, so
-                        // the caller cannot tell the real plaintext length from the returned
-                        // array.
-                        cs.Read(buffer, 0, buffer.Length);
+                        // Reads repeat until the stream ends or the buffer is full, and the
+                        // returned array holds only the plaintext bytes actually read.
+                        int total = 0, n;
+                        while (total < buffer.Length && (n = cs.Read(buffer, total, buffer.Length - total)) > 0)
+                            total += n;
+                        Array.Resize(ref buffer, total);
                         return buffer;
                     }
                 }
@@ -149,7 +151,10 @@ namespace uk.co.RenbeFen
                 {
                     using (var cs = new CryptoStream(encryptedInput, decryptor, CryptoStreamMode.Read))
                     {
-                        cs.Read(buffer, 0, buffer.Length);
+                        int total = 0, n;
+                        while (total < buffer.Length && (n = cs.Read(buffer, total, buffer.Length - total)) > 0)
+                            total += n;
+                        Array.Resize(ref buffer, total);
                         return buffer;
                     }
                 }
