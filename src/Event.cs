@@ -149,7 +149,7 @@ namespace uk.co.RenbeFen
                 // bold text it falls back to "Event".
                 if (_EventName == "")
                 {
-                    if (lines[0].Contains("<b>") && lines.Contains("</b>"))
+                    if (lines[0].Contains("<b>") && lines[0].Contains("</b>"))
                     {
                         _EventName = lines[0].Substring(lines[0].IndexOf("<b>") + 3);
                         _EventName = _EventName.Substring(0, _EventName.IndexOf("</b>"));
@@ -398,7 +398,7 @@ namespace uk.co.RenbeFen
                             }
                             // A fifth address line is appended to Address4 after a comma, so four
                             // fields can hold five lines.
-                            if (i > 5 & !string.IsNullOrEmpty(lines2[4]))
+                            if (i > 5 && !string.IsNullOrEmpty(lines2[4]))
                             {
                                 _CustomerAddress4 = this.CustomerAddress4 + ", " + lines2[4];
                             }
@@ -1055,7 +1055,15 @@ namespace uk.co.RenbeFen
                     {
                         _PreviousEvent = new Event(fileName);
                         PopulateCurrentFromPrevious();
-                        _PreviousEvent.ThisEventDoc.Value = doc;
+                        if (_PreviousEvent.ThisEventDoc != null)
+                        {
+                            _PreviousEvent.ThisEventDoc.Value = doc;
+                        }
+                        else
+                        {
+                            _PreviousEvent.ThisEventDoc = new FileHandler(doc, fileName, Job.JobNo, _PreviousEvent.VehicleRegNo + "_" + _PreviousEvent.EventDate.ToString("yyyyMMddHHmm") + (_PreviousEvent.Collection ? "c" : "d") + ".pdf", Constants.FilesFolder, true);
+                            _PreviousEvent.ThisEventDoc.JobNo = Job.JobNo;
+                        }
                         _DigitalBasedEvent = true;
                     }
                     else
@@ -1592,7 +1600,7 @@ namespace uk.co.RenbeFen
                 if (_PreviousEvent != null)
                 {
                     returnString += Offset + "\t<PreviousEvent>\n";
-                    returnString += this.PreviousEvent.ToXML(Offset + "\t", StripKnownContent, PerformConversion, false);
+                    returnString += this.PreviousEvent.ToXML(Offset + "\t", StripKnownContent, false, PerformConversion);
                     returnString += Offset + "\t</PreviousEvent>\n";
                 }
 
@@ -2478,12 +2486,13 @@ namespace uk.co.RenbeFen
         }
 
         /// <summary>
-        /// Builds its names from the job number and event name only, and always returns true.
+        /// Builds its names the same way as Save, and always returns true.
         /// </summary>
         public Boolean Delete(string JobNo)
         {
-            string newFileName = Constants.GetFullPath(new string[] { Constants.PreferencesFolder, JobNo, "new-" + JobNo + _EventName }, 0);
-            string currentFileName = Constants.GetFullPath(new string[] { Constants.PreferencesFolder, JobNo, JobNo + _EventName }, 0);
+            string fileName = JobNo + _ReportName + _EventName;
+            string newFileName = Constants.GetFullPath(new string[] { Constants.PreferencesFolder, JobNo, "new-" + fileName }, 0);
+            string currentFileName = Constants.GetFullPath(new string[] { Constants.PreferencesFolder, JobNo, fileName }, 0);
             if (File.Exists(newFileName))
             {
                 File.Delete(newFileName);
