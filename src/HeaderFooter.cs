@@ -41,10 +41,10 @@ namespace uk.co.RenbeFen
             // The text fills the height minus 6 px, with the baseline at 80% of the height, which
             // leaves room for descenders.
             textPainter.TextSize = Height - 6;
-            canvas.DrawText(Caption, Left+(int)(Height/4), (Height * 0.8f), textPainter);
+            canvas.DrawText(Caption, (int)(Height/4), (Height * 0.8f), textPainter);
             // The right caption ends a quarter of the height in from the right edge, measured with
             // the current text size.
-            canvas.DrawText(Caption2, Right-(int)(Height/4) - (int)textPainter.MeasureText(Caption2), (Height * 0.8f), textPainter);
+            canvas.DrawText(Caption2, Width-(int)(Height/4) - (int)textPainter.MeasureText(Caption2), (Height * 0.8f), textPainter);
         }
 
         public string Caption
