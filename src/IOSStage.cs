@@ -13,7 +13,7 @@ namespace uk.co.RenbeFen {
         public string SequenceNumber { get; set; }
 
         /// <summary>
-        /// StatusText, OperativeInitialsInitials and LastOperator read this without a null check.
+        /// StatusText, OperativeInitialsInitials and LastOperator read this; the latter two treat null as empty.
         /// Stages built by the parameterless constructor leave it null.
         /// </summary>
         public string OperativeInitials { get; set; }
@@ -211,7 +211,7 @@ namespace uk.co.RenbeFen {
             get {
                 string returnValue = string.Empty;
 
-                if (AllocatedTo.Length > 0) {
+                if (!string.IsNullOrEmpty(AllocatedTo)) {
                     if (AllocatedTo.Length < 4 && AllocatedTo == AllocatedTo.ToUpper()) {
                         returnValue = AllocatedTo;
                     } else {
@@ -236,7 +236,7 @@ namespace uk.co.RenbeFen {
             get {
                 string returnValue = string.Empty;
 
-                if (OperativeInitials.Length > 0) {
+                if (!string.IsNullOrEmpty(OperativeInitials)) {
                     if (OperativeInitials.Length < 4 && OperativeInitials == OperativeInitials.ToUpper()) {
                         returnValue = OperativeInitials;
                     } else {
@@ -259,7 +259,7 @@ namespace uk.co.RenbeFen {
             get {
                 string returnValue = string.Empty;
 
-                if (OperativeInitials.Length > 0) returnValue = OperativeInitials;
+                if (!string.IsNullOrEmpty(OperativeInitials)) returnValue = OperativeInitials;
                 else if (LastOperatorInitials.Length > 0) returnValue = LastOperatorInitials;
 
                 return returnValue;
