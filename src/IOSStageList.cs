@@ -61,10 +61,11 @@ namespace uk.co.RenbeFen {
             // Pairs the Nth used stage here with the Nth input stage, skipping unused ones. Extra
             // stages on either side are left untouched.
             while (IOSIndex < Stages.Count && ELROMEXIndex < input.Stages.Count) {
-                // There is no bounds check here. If fewer used stages remain than input stages,
-                // this runs past the end of Stages and throws.
-                while (!Stages[IOSIndex].Used)
+                // If fewer used stages remain than input stages, the merge stops at the end of Stages.
+                while (IOSIndex < Stages.Count && !Stages[IOSIndex].Used)
                     IOSIndex++;
+                if (IOSIndex >= Stages.Count)
+                    break;
                 Stages[IOSIndex].Selectable = input.Stages[ELROMEXIndex].Selectable;
                 Stages[IOSIndex].Selected = input.Stages[ELROMEXIndex].Selected;
                 IOSIndex++;
