@@ -139,7 +139,12 @@ namespace uk.co.RenbeFen
                         break;
                     case MotionEventActions.Up:
                         // Each tap moves the index forward and wraps to 0 past the last image;
-                        // ReadOnly is not checked here.
+                        // a ReadOnly row keeps its value.
+                        if (ReadOnly)
+                        {
+                            updatedColor = BackgroundColor;
+                            break;
+                        }
                         Value++;
                         if (Value >= Images.Length)
                         {
