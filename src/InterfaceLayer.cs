@@ -280,11 +280,11 @@ namespace uk.co.RenbeFen
 
                 if (PerformConversion)
                 {
+                    output = output.Replace("&", "&amp;");
                     output = output.Replace(">", "&gt;");
                     output = output.Replace("<", "&lt;");
-                    // The ampersand is replaced after the angle brackets, so the & in &gt; and
-                    // &lt; gets escaped again, for example "<" becomes "&amp;lt;".
-                    output = output.Replace("&", "&amp;");
+                    // The ampersand is replaced before the angle brackets, so the & in &gt; and
+                    // &lt; is not escaped again, for example "<" becomes "&lt;".
                     output = output.Replace("%", "&#37;");
                 }
 
@@ -648,7 +648,6 @@ namespace uk.co.RenbeFen
 				{
 					if (disposing)
 					{
-						Value = null;
 						_Thumbnail = null;
 					}
 				}
@@ -742,11 +741,9 @@ namespace uk.co.RenbeFen
 
 				Debug.Output("camera rotation: " + rotate.ToString());
 
-				// The EXIF angle is shifted back by 90 degrees, so an upright photo gives -90 and
-				// a missing or unknown tag gives -91. Because of this, the -1 check in the caller
-				// only matches a Rotate90 tag, which becomes 90 - 90 - 1... the caller sees -1
-				// only when the shifted value happens to equal -1, and never for a missing tag.
-				return rotate - 90;
+				// The EXIF angle is returned as it is, so an upright photo gives 0 and a missing
+				// or unknown tag gives -1, which makes the caller use the configured rotation.
+				return rotate;
 			}
 
 
@@ -1381,9 +1378,9 @@ namespace uk.co.RenbeFen
 				string output = input.Replace("<br>", "\r");
 				// This removes each <...> pair in turn. <br> becomes a carriage return first so
 				// that line breaks survive.
-				while (output.Contains("<") && output.Contains(">"))
+				while (output.Contains("<") && output.IndexOf(">", output.IndexOf("<")) != -1)
 				{
-					output = output.Substring(0, output.IndexOf("<")) + output.Substring(output.IndexOf(">") + 1);
+					output = output.Substring(0, output.IndexOf("<")) + output.Substring(output.IndexOf(">", output.IndexOf("<")) + 1);
 				}
 
 				return output;
@@ -1431,11 +1428,11 @@ namespace uk.co.RenbeFen
 
 			public Color(float r, float g, float b, float a)
 			{
-				// Each component from 0 to 1 is scaled to a byte. For example, 0.6 becomes 153.
-				Value.R = (byte)((r) * 255);
-				Value.G = (byte)((g) * 255);
-				Value.B = (byte)((b) * 255);
-				Value.A = (byte)((a) * 255);
+				// Each component from 0 to 1 is scaled to the nearest byte. For example, 0.6 becomes 153.
+				Value.R = (byte)Math.Round(r * 255);
+				Value.G = (byte)Math.Round(g * 255);
+				Value.B = (byte)Math.Round(b * 255);
+				Value.A = (byte)Math.Round(a * 255);
 			}
 			public static Color ColorFromFloat(float r, float g, float b, float a = 1.0f)
 			{
@@ -1453,7 +1450,7 @@ namespace uk.co.RenbeFen
 					string name;
 					string value;
 					data = uk.co.RenbeFen.XML.Parse(data, out name, out value);
-					switch (name)
+					switch (name.ToLower())
 					{
 						case "r": float.TryParse(value, out R); break;
 						case "g": float.TryParse(value, out G); break;
@@ -1469,11 +1466,11 @@ namespace uk.co.RenbeFen
 			{
 				string output = string.Empty;
 
-				// This divides by 256, so a full 255 is written as about 0.996 and not as 1.
-				float rr = (float)Value.R / 256;
-				float gg = (float)Value.G / 256;
-				float bb = (float)Value.B / 256;
-				float aa = (float)Value.A / 256;
+				// Each byte is written as its fraction of 255, so a colour reads back as it was written.
+				float rr = (float)Value.R / 255;
+				float gg = (float)Value.G / 255;
+				float bb = (float)Value.B / 255;
+				float aa = (float)Value.A / 255;
 
 				output = output + "<" + Heading + ">\n";
 				output = output + Offset + "\t<R>" + rr.ToString() + "</R>\n";
