@@ -324,24 +324,24 @@ namespace uk.co.RenbeFen
                 textPainter2.AntiAlias = true;
                 textPainter2.FakeBoldText = true;
                 textPainter2.TextAlign = Android.Graphics.Paint.Align.Right;
-                // The click handler is attached only for selectable stages, so greyed rows cannot
+                // The click handler ignores stages that are not selectable, so greyed rows cannot
                 // be toggled.
-                if (CurrentStage.Selectable == true)
-                    Click += ClickedStub;
+                Click += ClickedStub;
             }
 
             protected override void JavaFinalize()
             {
                 textPainter1 = null;
                 textPainter2 = null;
-                if (CurrentStage.Selectable == true)
-                    Click -= ClickedStub;
+                Click -= ClickedStub;
                 CurrentStage = null;
                 UpdateAction = null;
                 base.JavaFinalize();
             }
             void ClickedStub(object o, EventArgs e)
             {
+                if (CurrentStage.Selectable != true)
+                    return;
                 CurrentStage.Selected = !CurrentStage.Selected;
                 UpdateAction(CurrentStage.Selected);
                 Invalidate();
