@@ -149,9 +149,10 @@ namespace uk.co.RenbeFen
                 }
                 else
                 {
-                    // The paints and background come from the part the view was created with, so a
-                    // reused view keeps the old part's location colours.
+                    // A reused view takes the new part's background; the location paint colour is
+                    // refreshed when it draws.
                     jobPartsTableView.Part = Part;
+                    jobPartsTableView.SetBackgroundColor(new Color((int)(Part.LocationColour[0] * 255), (int)(Part.LocationColour[1] * 255), (int)(Part.LocationColour[2] * 255), 255));
                 }
                 return jobPartsTableView;
             }
@@ -216,6 +217,7 @@ namespace uk.co.RenbeFen
                     canvas.DrawText(Part.Description, (Height * 0.1F), Height * 0.9F, textPainter2l);
                     if (Part.Description != "No Parts Found")
                     {
+                        textPainter3l.Color = Part.LocationFontColor.Value;
                         canvas.DrawText(Part.Location, (Height * 0.1F), Height * 0.35F, textPainter3l);
                         // Right-aligned text is anchored a tenth of the height in from the right
                         // edge.
