@@ -137,13 +137,11 @@ namespace uk.co.RenbeFen
             switch (requestCode)
             {
                 // The rationale alert has been closed, so the permission is asked for now.
-                // SaveForUpload then runs right away without library saving, and finishes the
-                // activity before the permission answer comes back.
+                // SaveForUpload then runs from the permission callback once the answer comes back.
                 case (ACTIVITY_PERMISSION):
                     try
                     {
                         ActivityCompat.RequestPermissions(this, new string[] { Manifest.Permission.WriteExternalStorage }, ACTIVITY_PERMISSION);
-                        SaveForUpload();
                     }
                     catch (Exception ex)
                     {
@@ -302,6 +300,8 @@ namespace uk.co.RenbeFen
                 _Category.Add(_CategorySection);
 
                 _Category.RadioSelected = currentItem;
+                if (currentItem == -1) _UnknownCategory = true;
+                if (_Upload != null) _Upload.SetEnabled(!_UnknownCategory);
                 category.Add(_Category);
                 jobRoot.Add(category);
 
@@ -360,12 +360,11 @@ namespace uk.co.RenbeFen
             }
 
             /// <summary>
-            /// The finalizer recycles the photo when the row is collected, even if the same Photo
-            /// object is still held in _Photos.
+            /// The finalizer leaves the photo alone, since the same Photo object is still held in
+            /// _Photos.
             /// </summary>
             ~PhotoDetailsEntry()
             {
-                Image.Recycle();
             }
 
             public void OnFocusChangeStub(object o, Android.Views.View.FocusChangeEventArgs e)
