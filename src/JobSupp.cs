@@ -63,7 +63,7 @@ namespace uk.co.RenbeFen
 						DateTime suppDate = DateTime.MinValue;
 						// The date must be dd/MM/yy. If it is not, SuppDate stays
 						// DateTime.MinValue.
-						if (DateTime.TryParseExact(RemoveHTMLTail(cols[1]).Trim(), "dd/MM/yy", null, System.Globalization.DateTimeStyles.AssumeLocal, out suppDate))
+						if (DateTime.TryParseExact(RemoveHTMLTail(cols[1]).Trim(), "dd/MM/yy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeLocal, out suppDate))
 							javs._SuppDate = suppDate;
 
 						javs._Request = RemoveHTMLTail(cols[2]).Trim();
