@@ -46,7 +46,6 @@ public class JobsListAllActiveJobs : DialogActivity
     private bool ShowRefreshButton = true;
  
     private System.Threading.Tasks.Task<KeyServerJobList> NewJobListCacheTask;
-    private TaskCompletionSource<KeyServerJobList> GetJobsListTask;
     protected override void OnCreate(Bundle bundle)
     {
         base.OnCreate(bundle);
@@ -117,9 +116,12 @@ public class JobsListAllActiveJobs : DialogActivity
             }
             else
             {
-				// With no "jobslist" extra this relies on KeyServerInterface.LastJobsList being
-				// set; unlike the keyword branch above there is no null check here.
-				JobsList = KeyServerInterface.LastJobsList.FilterBy(FilterType, FilterField, filterValue, Employee) as KeyServerJobList;
+				// With no "jobslist" extra the list comes from KeyServerInterface.LastJobsList,
+				// when it has been set.
+				if (KeyServerInterface.LastJobsList != null)
+				{
+					JobsList = KeyServerInterface.LastJobsList.FilterBy(FilterType, FilterField, filterValue, Employee) as KeyServerJobList;
+				}
             }
 
 			// The search view sits in the list header, so it scrolls with the rows. It is only
@@ -227,22 +229,30 @@ public class JobsListAllActiveJobs : DialogActivity
 
 		/// <summary>
 		/// GetJobsList blocks, so it runs on a worker task and is bridged back through a
-		/// TaskCompletionSource. Each call replaces GetJobsListTask, so two refreshes at once would
-		/// both complete the newer source.
+		/// TaskCompletionSource. Each call completes its own source, so two refreshes at once each
+		/// get their own result.
 		/// </summary>
 		private Task<KeyServerJobList> GetJobsListAsync()
 		{
-			GetJobsListTask = new TaskCompletionSource<KeyServerJobList>();
-			new Task(GetJobsListAsyncGetter).Start();
-			return GetJobsListTask.Task;
+			TaskCompletionSource<KeyServerJobList> task = new TaskCompletionSource<KeyServerJobList>();
+			new Task(() => GetJobsListAsyncGetter(task)).Start();
+			return task.Task;
 		}
 
-		private void GetJobsListAsyncGetter()
+		private void GetJobsListAsyncGetter(TaskCompletionSource<KeyServerJobList> task)
 		{
-			KeyServerJobList newJobsList = KeyServerJobList.GetJobsList(31415927, "-2");
-			// If GetJobsList throws, SetResult is never reached and the awaiting RefreshList never
-			// resumes.
-			GetJobsListTask.SetResult(newJobsList);
+			KeyServerJobList newJobsList = null;
+			// If GetJobsList throws, the result is null, which RefreshList treats as a network
+			// failure.
+			try
+			{
+				newJobsList = KeyServerJobList.GetJobsList(31415927, "-2");
+			}
+			catch (Exception ex)
+			{
+				Debug.Output(ex.Message);
+			}
+			task.SetResult(newJobsList);
 		}
 
 	public override void OnBackPressed()
