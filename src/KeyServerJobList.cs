@@ -383,7 +383,7 @@ namespace uk.co.RenbeFen
             {
                 task = new System.Threading.Tasks.TaskCompletionSource<KeyServerJobList>(System.Threading.Tasks.TaskCreationOptions.RunContinuationsAsynchronously);
                 System.Threading.Thread taskThread = new System.Threading.Thread(GetJobsListAsyncGetter) { IsBackground = true };
-                taskThread.Start(task);
+                taskThread.Start(Tuple.Create(task, timeout));
             }
 
             return task.Task;
@@ -396,6 +396,14 @@ namespace uk.co.RenbeFen
             System.Threading.Tasks.TaskCompletionSource<KeyServerJobList> task = null;
             if (loadSavedJobsTask is System.Threading.Tasks.TaskCompletionSource<KeyServerJobList>)
                 task = (System.Threading.Tasks.TaskCompletionSource<KeyServerJobList>)loadSavedJobsTask;
+            else if (loadSavedJobsTask is Tuple<System.Threading.Tasks.TaskCompletionSource<KeyServerJobList>, int>)
+            {
+                var args = (Tuple<System.Threading.Tasks.TaskCompletionSource<KeyServerJobList>, int>)loadSavedJobsTask;
+                task = args.Item1;
+                timeout = args.Item2;
+            }
+
+            if (timeout == 31415927) timeout = 314159;
 
             KeyServerJobList result = KeyServerInterface.GetJobsList(timeout, "-1");
 
