@@ -94,9 +94,9 @@ namespace uk.co.RenbeFen {
             if (this.CountInCategory(Category) != inputTypes.CountInCategory(Category)) { ret = false; } //The counts differ so return false
             else {
                 foreach (LocationType lt in this) {
-                    // Entries from other categories look up as null and never equal their own
-                    // description, so these lists compare as different.
-                    if (lt.LocationDescription != inputTypes.DescriptionFromId(lt.LocationId, Category)) {
+                    // Entries from other categories are skipped; each entry in the category must
+                    // match the description held for its id in the other list.
+                    if (lt.LocationCategory == Category && lt.LocationDescription != inputTypes.DescriptionFromId(lt.LocationId, Category)) {
                         ret = false;
                         break; // dont look any further we are gone - they must be different.
                     }
