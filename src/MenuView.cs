@@ -209,7 +209,12 @@ namespace uk.co.RenbeFen
 
 		public HeaderFooter FooterView {
 			get{return footerView;}
-			set{ footerView = value; }
+			set{
+				// The new footer replaces the old one as a child; the next layout pass places it.
+				RemoveView(footerView);
+				footerView = value;
+				AddView(footerView);
+			}
 		}
 
 		public string FooterString
