@@ -207,12 +207,12 @@ namespace uk.co.RenbeFen
 					if (ProgressCallBack != null)
 						ProgressCallBack(FileCount, null);
 
-					if (string.IsNullOrEmpty(photo.MD5))
+					if (string.IsNullOrEmpty(photo.MD5) && photo.Image != null)
 						photo.MD5 = photo.Image.MD5;       // as we're calcing it here, the image will be loaded into ram for MD5 calcs, so we might as well store this back in the photo to optimise calcs
 
 					KeyServerJob serverJob = new KeyServerJob();
 					serverJob.JobNo = photo.JobNo;
-					ConfigMetaData.LastUploadStatus.AddMessage("Uploader Daemon: Processing Filename: " + fileName + ", JobNo: " + serverJob.JobNo + ", Size: " + photo.Image.Size + ", MD5: " + photo.MD5, "", 0);
+					ConfigMetaData.LastUploadStatus.AddMessage("Uploader Daemon: Processing Filename: " + fileName + ", JobNo: " + serverJob.JobNo + ", Size: " + (photo.Image != null ? photo.Image.Size.ToString() : "") + ", MD5: " + photo.MD5, "", 0);
 
 					if (string.IsNullOrEmpty(serverJob.JobNo))     // If we have no job number, we can't upload it, so RenbeFen Unknown
 					{
