@@ -153,7 +153,7 @@ namespace uk.co.RenbeFen {
                     StartNClock();
                 break;
                 case 2:
-                    Value.Warned = data.GetStringExtra("value");
+                    if (data != null) Value.Warned = data.GetStringExtra("value");
                     StartNClock();
                 break;
                 // Code 1 follows the final confirmation; FirstUser tells the caller the clock is
