@@ -77,6 +77,8 @@ namespace uk.co.RenbeFen
                     view.ClockedOn = ClockedOn;
                     view.UpdateAction = UpdateAction;
                     view.SelectedCallBack = SelectedCallBack;
+                    view.NormalBackgroundColor = new Android.Graphics.Color((int)(Employee.DepartmentColor[0] * 255), (int)(Employee.DepartmentColor[1] * 255), (int)(Employee.DepartmentColor[2] * 255), (int)(Employee.DepartmentColor[3] * 255));
+                    view.SetBackgroundColor(view.NormalBackgroundColor);
                 }
                 view.SoundEffectsEnabled = true;                
                 return view;
@@ -524,26 +526,25 @@ namespace uk.co.RenbeFen
             return false;
         }
 
-        TaskCompletionSource<List<EmployeeListEmployee>> GetEmployeesTask = null;
         /// <summary>
         /// Wraps the blocking server call in a task and completes it through a
-        /// TaskCompletionSource. Each call replaces the shared source, so overlapping refreshes can
-        /// complete the wrong one.
+        /// TaskCompletionSource. Each call completes its own source, so overlapping refreshes each
+        /// get their own result.
         /// </summary>
         private Task<List<EmployeeListEmployee>> GetEmployeesAsync()
         {
-            GetEmployeesTask = new TaskCompletionSource<List<EmployeeListEmployee>>();
-            Task t = new Task(GetEmployeesAsyncGetter);
+            TaskCompletionSource<List<EmployeeListEmployee>> task = new TaskCompletionSource<List<EmployeeListEmployee>>();
+            Task t = new Task(() => GetEmployeesAsyncGetter(task));
             t.Start();
-            return GetEmployeesTask.Task;
+            return task.Task;
         }
 
-        private void GetEmployeesAsyncGetter()
+        private void GetEmployeesAsyncGetter(TaskCompletionSource<List<EmployeeListEmployee>> task)
         {
             // This blocks on the network, which is why it runs on a separate task rather than the
             // UI thread.
             List<EmployeeListEmployee> result = KeyServerInterface.GetEmployeeList(true, "0");
-            GetEmployeesTask.SetResult(result);
+            task.SetResult(result);
         }
     }
 }
