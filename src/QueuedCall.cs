@@ -187,9 +187,9 @@ namespace uk.co.RenbeFen {
                 // If the file disappears between the existence check and the read, data stays null
                 // and this constructor throws on data.Length.
                 qc = new QueuedCall(data);
-                // The suffixed name is stored, so a later Delete removes this same file even when
-                // the caller passed a name without ".xml".
-                qc._FileName = fileName;
+                // The name of the file actually found is stored, so a later Delete removes this
+                // same file even when the caller passed a name without ".xml".
+                qc._FileName = fullfilename.EndsWith(fileName) ? fileName : originalName;
             }
             return qc;
         }
@@ -332,6 +332,7 @@ namespace uk.co.RenbeFen {
                     System.Security.Cryptography.MD5CryptoServiceProvider md5Hasher = new System.Security.Cryptography.MD5CryptoServiceProvider();
                     System.IO.StreamReader sr = new System.IO.StreamReader(file);
                     md5 = InterfaceLayer.Parse.ByteArrayToHexString(md5Hasher.ComputeHash(sr.BaseStream));
+                    sr.Close();
                 } else { ErrorHappened = true; Delete(); }
                 bool matches = false;
                 foreach (Photo p in Photos) {
