@@ -28,9 +28,9 @@ namespace uk.co.RenbeFen
 						switch (Identifier)
 						{
 							case "Reminders":
-								// The recursive call passes no XML flag, so the nested value is
-								// parsed as the '¬'-separated format, not as XML.
-								this.Add(new ReminderList(Value));
+								// The recursive call passes the XML flag, so the nested value is
+								// parsed as XML.
+								this.Add(new ReminderList(Value, true));
 								break;
 							case "Reminder":
 								this.Add(new ReminderListReminder(Value, true));
