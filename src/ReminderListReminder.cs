@@ -46,22 +46,22 @@ namespace uk.co.RenbeFen
 								this.CopyReminder(new ReminderListReminder(Value, true));
 								break;
 							case "ReminderNo":
-								_ReminderNo = Value;
+								_ReminderNo = System.Net.WebUtility.HtmlDecode(Value);
 								break;
 							case "SentBy":
-								_SentBy = Value;
+								_SentBy = System.Net.WebUtility.HtmlDecode(Value);
 								break;
 							case "Content":
-								_Content = Value;
+								_Content = System.Net.WebUtility.HtmlDecode(Value);
 								break;
 							case "Type":
-								_Type = Value;
+								_Type = System.Net.WebUtility.HtmlDecode(Value);
 								break;
 							case "Identifier":
-								_Identifier = Value;
+								_Identifier = System.Net.WebUtility.HtmlDecode(Value);
 								break;
 							case "SentTo":
-								_SentTo = Value;
+								_SentTo = System.Net.WebUtility.HtmlDecode(Value);
 								break;
 							case "DateTimeSet":
 								_DateTimeSet = InterfaceLayer.SystemUtils.StringToDateTime(Value);
@@ -113,20 +113,19 @@ namespace uk.co.RenbeFen
 		}
 
 		/// <summary>
-		/// Values are written without escaping, so content holding '&lt;' or '&amp;' produces
-		/// invalid XML.
+		/// Text values are written with XML special characters escaped.
 		/// </summary>
 		public string ToXML(string Offset = "")
 		{
 			string ret = string.Empty;
 
 			ret = ret + Offset + "<Reminder>\n";
-			ret = ret + Offset + "\t<ReminderNo>" + _ReminderNo + "</ReminderNo>\n";
-			ret = ret + Offset + "\t<SentBy>" + _SentBy + "</SentBy>\n";
-			ret = ret + Offset + "\t<Content>" + _Content + "</Content>\n";
-			ret = ret + Offset + "\t<Type>" + _Type + "</Type>\n";
-			ret = ret + Offset + "\t<Identifier>" + _Identifier + "</Identifier>\n";
-			ret = ret + Offset + "\t<SentTo>" + _SentTo + "</SentTo>\n";
+			ret = ret + Offset + "\t<ReminderNo>" + System.Security.SecurityElement.Escape(_ReminderNo) + "</ReminderNo>\n";
+			ret = ret + Offset + "\t<SentBy>" + System.Security.SecurityElement.Escape(_SentBy) + "</SentBy>\n";
+			ret = ret + Offset + "\t<Content>" + System.Security.SecurityElement.Escape(_Content) + "</Content>\n";
+			ret = ret + Offset + "\t<Type>" + System.Security.SecurityElement.Escape(_Type) + "</Type>\n";
+			ret = ret + Offset + "\t<Identifier>" + System.Security.SecurityElement.Escape(_Identifier) + "</Identifier>\n";
+			ret = ret + Offset + "\t<SentTo>" + System.Security.SecurityElement.Escape(_SentTo) + "</SentTo>\n";
 			ret = ret + Offset + "\t<DateTimeSet>" + InterfaceLayer.SystemUtils.DateTimeToString(this.DateTimeSet) + "</DateTimeSet>\n";
 			ret = ret + Offset + "\t<Escalate>" + _Escalate + "</Escalate>\n";
 			ret = ret + Offset + "</Reminder>\n";
