@@ -123,11 +123,11 @@ namespace uk.co.RenbeFen
                             // When no appavail attribute is present, all twelve workflows are
                             // allowed.
                             string Permissions = "yyyyyyyyyyyy";
-                            if (Data.Contains("appavail="))
+                            if (Data.Contains("appavail=\""))
                             {
                                 // The +10 skips appavail= and the opening quote. The text is
                                 // lower-cased, so flags compare against lower-case y.
-                                string PermissionString = Data.Substring(Data.IndexOf("appavail=") + 10);
+                                string PermissionString = Data.Substring(Data.IndexOf("appavail=\"") + 10);
                                 Permissions = PermissionString.Substring(0, PermissionString.IndexOf("\""));
                             }
                             bool ReportPermitted = false;
@@ -177,9 +177,9 @@ namespace uk.co.RenbeFen
         bool? ExtractShowInEst(string data)
         {
             bool output = false;
-            // "> 0" treats a match at index 0 as missing; a showinest without ="..." makes
-            // Substring throw.
-            if (data.IndexOf("showinest") > 0)
+            // "> 0" treats a match at index 0 as missing; a showinest without ="..." is
+            // treated as missing too.
+            if (data.IndexOf("showinest=\"") > 0)
             {
                 string postString = data.Substring(data.IndexOf("showinest=\""));
                 postString = postString.Substring(postString.IndexOf("=\"") + "=\"".Length);
