@@ -18,7 +18,7 @@ namespace uk.co.RenbeFen
         private bool _UseFullBounds;
 
 
-        public SectionHeaderFooter() : base("") {  }
+        public SectionHeaderFooter() : base("") { _Text = new string[] { "" }; _TextPosition = new float[] { 0 }; }
         public SectionHeaderFooter(string leftString, string rightString, bool header = true) : base("")
         {
             if (string.IsNullOrEmpty(rightString))
@@ -44,8 +44,8 @@ namespace uk.co.RenbeFen
         }
 
 		/// <summary>
-		/// Recycled views are updated in place. TextAlignment is assigned, but painters, and so
-		/// alignment, are built only at construction; the new value takes effect on a fresh view.
+		/// Recycled views are updated in place. Assigning TextAlignment, after Text, rebuilds the
+		/// painters for the current text columns and alignment.
 		/// </summary>
 		public override View GetView (Context context, View convertView, ViewGroup parent)
 		{
@@ -223,7 +223,7 @@ namespace uk.co.RenbeFen
             public UITextAlignment[] TextAlignment
             {
                 get { return _TextAlignment; }
-                set { _TextAlignment = value; }
+                set { _TextAlignment = value; textPainters = new Paint[_Text.Length]; Initialize(); }
             }
             public bool UseFullBounds
             {
