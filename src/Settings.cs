@@ -248,6 +248,7 @@ namespace uk.co.RenbeFen
 				ConfigMetaData.LoggedIn = false;
 				ClearRemoteDataStub();
 				LastDemoModeValue = DemoMode.Value;
+				return;
 			}
 
 			// Turns the option index back into degrees, so index 3 gives 270.

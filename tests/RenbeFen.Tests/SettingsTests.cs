@@ -16,7 +16,8 @@ namespace RenbeFen.Tests
 				Assert.DoesNotContain("Connection Test", screen);
 				app.Run("type IP 127.0.0.1", "type Port " + app.Port, "tap Server Requires Encryption", "tap Demo Mode", "tap Log To Server");
 				Assert.Contains("Delete Remote Data?", app.Run("menu Save"));
-				Assert.Contains("Productives", app.Run("tap No"));
+				Assert.Contains("== Settings ==", app.Run("tap No"));
+				Assert.Contains("Productives", app.Run("menu Save"));
 
 				// A new start reads the saved settings: out of demo mode it checks the server there.
 				Host next = new Host(typeof(MainMenuIcon).Assembly);
