@@ -232,6 +232,7 @@ namespace uk.co.RenbeFen
             public override void Draw(Canvas canvas)
             {
                 valuePainter.Color = ValueColor;
+                captionPainter.Color = CaptionColor;
 
                 canvas.DrawColor(BackgroundColor);
 
