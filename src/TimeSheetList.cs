@@ -20,11 +20,12 @@ namespace uk.co.RenbeFen
             foreach (TimeSheet timesheet in _TimeSheets)
                 if (timesheet.TimesheetDate == TimeSheetDate)
                     theTimeSheet = timesheet;
-            // A timesheet created here keeps the default date DateTime.MinValue rather than the
-            // requested date, so a later lookup for that date will not find it.
+            // A timesheet created here takes the requested date, so a later lookup for that date
+            // finds it.
             if ((theTimeSheet == null) && (CreateIfNotFound == true))
             {
                 theTimeSheet = new TimeSheet();
+                theTimeSheet.TimesheetDate = TimeSheetDate;
                 _TimeSheets.Add(theTimeSheet);
             }
             return theTimeSheet;
