@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Threading.Tasks;
 
 using Android.App;
 using Android.Content;
@@ -398,7 +399,7 @@ namespace uk.co.RenbeFen
 
 				// A null result means the download failed and sends the user to the network error
 				// branch.
-				Timesheets = TimeSheetList.GetTimeSheet(Details, StartDate, EndDate);
+				Timesheets = await Task.Run(() => TimeSheetList.GetTimeSheet(Details, StartDate, EndDate));
 	
 				await pleaseWait.Hide();
 			}
