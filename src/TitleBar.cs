@@ -45,16 +45,19 @@ namespace uk.co.RenbeFen
 		{
 			TitleView = new TextView(Context);
 			TitleView.Text = title;
+			AddView(TitleView);
 			
 			if(leftButtonTitle != null || leftButtonAction != null)
 			{
 				LeftButton = new Button(Context);
+				AddView(LeftButton);
 				if(leftButtonTitle != null) LeftButton.Text = leftButtonTitle;
 				if(leftButtonAction != null) LeftButton.Click += delegate {leftButtonAction();};
 			}
 			if(rightButtonTitle != null || rightButtonAction != null)
 			{
 				RightButton = new Button(Context);
+				AddView(RightButton);
 				if(rightButtonTitle != null) RightButton.Text = rightButtonTitle;
 				if(rightButtonAction != null) RightButton.Click += delegate{ rightButtonAction();};
 			}
@@ -92,13 +95,13 @@ namespace uk.co.RenbeFen
 			}
 
 			if(LeftButton != null)
-				LeftButton.Layout(l, t, l + leftWidth, b);
+				LeftButton.Layout(0, 0, leftWidth, b - t);
 			// The title always takes the space between the two buttons, so the scaled title width
 			// is not used here.
 			if(TitleView.Text != null)
-				TitleView.Layout(l + leftWidth, t, r - rightWidth, b);
+				TitleView.Layout(leftWidth, 0, totalWidth - rightWidth, b - t);
 			if(RightButton != null)
-				RightButton.Layout(r - rightWidth, t, r, b);
+				RightButton.Layout(totalWidth - rightWidth, 0, totalWidth, b - t);
 		}
 	}
 }
