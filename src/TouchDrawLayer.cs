@@ -92,11 +92,11 @@ namespace uk.co.RenbeFen
         /// </summary>
         protected override void OnLayout(bool changed, int l, int t, int r, int b) {
             if (BackgroundSurface != null) {
-                BackgroundSurface.Layout(l, t, r, b);
+                BackgroundSurface.Layout(0, 0, r - l, b - t);
                 BackgroundSurface.Invalidate();
             }
             if (TouchSurface != null) {
-                TouchSurface.Layout(l, t, r, b);
+                TouchSurface.Layout(0, 0, r - l, b - t);
             }
         }
 
