@@ -59,8 +59,17 @@ namespace uk.co.RenbeFen
                     stream.Write(bytes, 0, bytes.Length);
                     stream.Close();
                 }
-                // The PDF URI is built even when the download returned null. In that case it
-                // points at whatever file already exists under that name.
+                else
+                {
+                    Intent failIntent = new Intent(this, typeof(YesNoAlert));
+                    failIntent.PutExtra("yes", "OK");
+                    failIntent.PutExtra("title", "Unable to view image.");
+                    failIntent.PutExtra("message", "The document could not be downloaded.");
+                    StartActivity(failIntent);
+                    Finish();
+                    return;
+                }
+                // The PDF URI is only built once the download has written the file.
                 httpGetMimeType = "application/pdf";
                 uri = Android.Net.Uri.WithAppendedPath(fileserver.CONTENT_URI, Image.Image.FileName + ".pdf");
             }
@@ -71,8 +80,8 @@ namespace uk.co.RenbeFen
             // Needed so the external viewer can read the content URI from this app's provider.
             viewImage.SetFlags(ActivityFlags.GrantReadUriPermission);
 
-            // Only the PDF path checks that a viewer exists. Demo mode and HTML pages start the
-            // intent directly.
+            // Only the PDF path shows an alert when no viewer exists. Demo mode and HTML pages
+            // start the intent only if a viewer exists.
             if (!ConfigMetaData.DemoMode && Image.URL != null)
             {
                 if (viewImage.ResolveActivity(PackageManager) != null)
@@ -91,7 +100,8 @@ namespace uk.co.RenbeFen
             else
             {
                 viewImage.SetAction(Intent.ActionView);
-                StartActivity(viewImage);
+                if (viewImage.ResolveActivity(PackageManager) != null)
+                    StartActivity(viewImage);
             }
             // The screen always closes straight away. It only exists to launch the external
             // viewer.
