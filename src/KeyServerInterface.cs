@@ -284,7 +284,7 @@ namespace uk.co.RenbeFen
 			return Call("UpdateIOSVehicle", p => p.updIOSvehicle(job.JobNo, job.EstimateNo, job.VehicleRegNo, job.VehicleModel, job.VehicleVIN,
 				job.Driveable.ToString(), job.EstimateMileage.ToString(System.Globalization.CultureInfo.InvariantCulture), job.Year.ToString(),
 				job.BodyStyle, job.Transmission, job.Engine, job.Colour, job.ColourCode, job.PaintType,
-				job.FirstRegisteredDate == DateTime.MinValue ? string.Empty : job.FirstRegisteredDate.ToString("dd/MM/yyyy"),
+				job.FirstRegisteredDate == DateTime.MinValue ? string.Empty : job.FirstRegisteredDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture),
 				job.Moulding, job.Radio, job.TrimCode, job.FuelType,
 				yn[0], yn[1], yn[2], yn[3], yn[4], yn[5], yn[6], yn[7], yn[8], yn[9], yn[10], yn[11], yn[12], yn[13], yn[14], yn[15],
 				ConfigMetaData.UserName));

@@ -1091,7 +1091,7 @@ namespace uk.co.RenbeFen
 
             job = job + Offset + "\t<Driveable>" + Driveable.ToString() + "</Driveable>\n";
             job = job + Offset + "\t<FuelType>" + FuelType + "</FuelType>\n";
-            job = job + Offset + "\t<FirstRegisteredDate>" + FirstRegisteredDate.ToString("dd/MM/yyyy") + "</FirstRegisteredDate>\n";
+            job = job + Offset + "\t<FirstRegisteredDate>" + FirstRegisteredDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "</FirstRegisteredDate>\n";
             job = job + Offset + "\t<Radio>" + Parse.ToXML(Radio, PerformConversion) + "</Radio>\n";
 
             job = job + Offset + "\t<JobComplete>" + JobComplete.ToString() + "</JobComplete>\n";

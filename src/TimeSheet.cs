@@ -39,7 +39,7 @@ namespace uk.co.RenbeFen
                             timesheet._TimesheetDate = newdate;
                         else if (DateTime.TryParse(s.Substring(3, 2) + "/" + s.Substring(0, 2) + "/" + s.Substring(6, 2), out newdate) && newdate.Year > 1900)
                             timesheet._TimesheetDate = newdate;
-                        else if (DateTime.TryParseExact(s.Substring(0, 8), "dd/MM/yy", System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.AssumeLocal, out newdate))
+                        else if (DateTime.TryParseExact(s.Substring(0, 8), "dd/MM/yy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeLocal, out newdate))
                             timesheet._TimesheetDate = newdate;
                     }
                     // FromKeyServerData returns null for a segment holding "Total (", so a null
