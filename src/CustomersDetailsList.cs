@@ -407,6 +407,7 @@ namespace uk.co.RenbeFen
                 System.Security.Cryptography.MD5CryptoServiceProvider md5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
                 System.IO.StreamReader uploadFile = new System.IO.StreamReader(FilePathAndName);
                 md5String = InterfaceLayer.Parse.ByteArrayToHexString(md5.ComputeHash(uploadFile.BaseStream));
+                uploadFile.Close();
             }
             return md5String;
         }

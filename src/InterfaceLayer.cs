@@ -840,6 +840,7 @@ namespace uk.co.RenbeFen
 						System.Security.Cryptography.MD5CryptoServiceProvider x = new System.Security.Cryptography.MD5CryptoServiceProvider();
 						System.IO.StreamReader sw = new System.IO.StreamReader(path);
 						byte[] hash = x.ComputeHash(sw.BaseStream);
+						sw.Close();
 						_MD5 = Parse.ByteArrayToHexString(hash);
 					}
 					return _MD5;
