@@ -378,7 +378,7 @@ namespace uk.co.RenbeFen
         /// </summary>
         string _FileName = DateTime.Now.ToString(Constants.ImageFilenameFormat);
         [XmlIgnore]
-        public int FileSize { get { int i = _FileSize; if (i < 0) { i = Value.Length; _FileSize = i; } return i; } set { _FileSize = value; } }
+        public int FileSize { get { int i = _FileSize; if (i < 0) { byte[] data = Value; i = data == null ? 0 : data.Length; _FileSize = i; } return i; } set { _FileSize = value; } }
         public string ActualFileName { get { return _ActualFileName; } set { _ActualFileName = value; } }
 
         /// <summary>
