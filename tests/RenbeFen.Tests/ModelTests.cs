@@ -113,11 +113,42 @@ namespace RenbeFen.Tests
 				new QueuedCall("NoSuchCall", "Unknown") { SelectedJob = job, FileName = "call2" }.Save();
 				string queue = Constants.GetFullPath(new string[] { Constants.DocumentsFolder, Constants.QueuedServerCallsFolder });
 				Assert.Equal(2, Directory.GetFiles(queue).Length);
+				// A photo record with no image and a file record whose data file is gone do not stop the daemon.
+				string images = Constants.GetFullPath(new string[] { Constants.DocumentsFolder, Constants.ImagesFolder });
+				File.WriteAllText(Path.Combine(images, "lost.xml"), "<Photo>\n\t<JobNo>72900</JobNo>\n\t<PhotoFileName>lost.jpg</PhotoFileName>\n</Photo>\n");
+				File.WriteAllBytes(Path.Combine(images, "lost.jpg"), new byte[] { 1, 2, 3 });
+				new FileHandler(new byte[] { 1, 2, 3 }, "<Event></Event>", "72900", "agreement.pdf", Constants.FilesFolder);
+				string files = Constants.GetFullPath(new string[] { Constants.DocumentsFolder, Constants.FilesFolder });
+				foreach (string file in Directory.GetFiles(files).Where(name => !name.EndsWith(".xml"))) File.Delete(file);
 
 				MainMenuIcon.UploadImages();
 
 				Assert.Equal(new[] { "call2.xml" }, Directory.GetFiles(queue).Select(Path.GetFileName));
 				Assert.Equal("Doe-Smith", KeyServerJob.GetKeyServerJob("72901").CustomerSurname);
+			}
+		}
+
+		[Fact]
+		public void SettingsAndJobsWrittenWhereDatesUseDotsReadBack()
+		{
+			using (App app = new App())
+			{
+				KeyServerJob job = KeyServerJob.GetKeyServerJob("72900");
+				System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+				try
+				{
+					System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+					Assert.Equal(job.FirstRegisteredDate, new KeyServerJob(job.ToXML()).FirstRegisteredDate);
+					ConfigMetaData.CameraRotation = 180;
+					ConfigMetaData.SaveConfiguration();
+					ConfigMetaData.CameraRotation = 0;
+					ConfigMetaData.LoadConfiguration();
+					Assert.Equal(180, ConfigMetaData.CameraRotation);
+				}
+				finally
+				{
+					System.Globalization.CultureInfo.CurrentCulture = culture;
+				}
 			}
 		}
 

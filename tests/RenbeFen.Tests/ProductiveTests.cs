@@ -28,6 +28,17 @@ namespace RenbeFen.Tests
 		}
 
 		[Fact]
+		public void ARefreshTappedWhileTheBoardIsStillLoadingEndsWithTheList()
+		{
+			using (App app = new App())
+			{
+				string screen = app.Run("tap Productives", "menu Refresh", "wait");
+				Assert.DoesNotContain("Syncing Data", screen);
+				Assert.Contains("- John Smith On Strip Stage of Job 72900", screen);
+			}
+		}
+
+		[Fact]
 		public void TappingAnEmployeeOpensTheirStatusCardAndTheirCurrentJobOpensFromIt()
 		{
 			using (App app = new App())
