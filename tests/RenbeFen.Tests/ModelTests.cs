@@ -103,7 +103,7 @@ namespace RenbeFen.Tests
 			using (App app = new App())
 			{
 				ConfigMetaData.UserName = "admin";
-				// The daemon makes its queue folder (nothing else does; see the report).
+				// The daemon makes its queue folder (nothing else does).
 				MainMenuIcon.UploadImages();
 				KeyServerJob job = KeyServerJob.GetKeyServerJob("72901");
 				job.CustomerSurname = "Doe-Smith";
