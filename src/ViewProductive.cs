@@ -486,7 +486,7 @@ namespace uk.co.RenbeFen
 			i.PutExtra("job", keyServerJob.ToXML("", false, false, false));
 			i.PutExtra("employee", Employee.ToXML(""));
 			i.PutExtra("categories", new string[]{});
-			StartActivityForResult(i, 1);
+			StartActivityForResult(i, ACTION_CLOCK_ON);
 		}
 
 		void ClockNonProdOnSiteStub(object o, EventArgs e)
@@ -496,7 +496,7 @@ namespace uk.co.RenbeFen
 			i.PutExtra("job", keyServerJob.ToXML("", false, false, false));
 			i.PutExtra("employee", Employee.ToXML(""));
 			i.PutExtra("categories", new string[]{});
-			StartActivityForResult(i, 1);
+			StartActivityForResult(i, ACTION_CLOCK_ON);
 		}
 
 		void ClockProductiveBreakStub(object o, EventArgs e)
@@ -506,7 +506,7 @@ namespace uk.co.RenbeFen
 			i.PutExtra("job", keyServerJob.ToXML("", false, false, false));
 			i.PutExtra("employee", Employee.ToXML(""));
 			i.PutExtra("categories", new string[]{});
-			StartActivityForResult(i, 1);
+			StartActivityForResult(i, ACTION_CLOCK_ON);
 		}
 
 		void ClockProductiveLunchStub(object o, EventArgs e)
@@ -516,7 +516,7 @@ namespace uk.co.RenbeFen
 			i.PutExtra("job", keyServerJob.ToXML("", false, false, false));
 			i.PutExtra("employee", Employee.ToXML(""));
 			i.PutExtra("categories", new string[]{});
-			StartActivityForResult(i, 1);
+			StartActivityForResult(i, ACTION_CLOCK_ON);
 		}
 
 		void ProductiveEndShiftStub(object o, EventArgs e)
