@@ -512,7 +512,7 @@ namespace uk.co.RenbeFen
                         {
                             try
                             {
-                                var url = Android.Provider.MediaStore.Images.Media.InsertImage((ContentResolver)this.ContentResolver, pde.Image.Image.Value, pde.Image.Image.FileName, "Job " + _Job.JobNo + " Category " + pde.Image.CategoryName +" Filename " + pde.Image.Image.FileName);
+                                var url = Android.Provider.MediaStore.Images.Media.InsertImage(this.ContentResolver, pde.Image.Image.Value, pde.Image.Image.FileName, "Job " + _Job.JobNo + " Category " + pde.Image.CategoryName +" Filename " + pde.Image.Image.FileName);
 
                                 // The broadcast asks the media scanner to index the inserted image
                                 // so it shows in the gallery.

@@ -570,11 +570,11 @@ namespace uk.co.RenbeFen
                     // entries.
                     if (rowColour[0] == 1.0f && rowColour[1] == 1.0f && rowColour[2] == 1.0f)
                     {
-                        SetBackgroundColor(new global::Android.Graphics.Color((int)(rowColour[0] * 192), (int)(rowColour[1] * 192), (int)(rowColour[2] * 192), (int)(255)));
+                        SetBackgroundColor(new global::Android.Graphics.Color((int)(rowColour[0] * 192), (int)(rowColour[1] * 192), (int)(rowColour[2] * 192), 255));
                     }
                     else
                     {
-                        SetBackgroundColor(new global::Android.Graphics.Color((int)(rowColour[0] * 255), (int)(rowColour[1] * 255), (int)(rowColour[2] * 255), (int)(255)));
+                        SetBackgroundColor(new global::Android.Graphics.Color((int)(rowColour[0] * 255), (int)(rowColour[1] * 255), (int)(rowColour[2] * 255), 255));
                     }
                 }
 
