@@ -115,13 +115,7 @@ namespace uk.co.RenbeFen
                 {
                     using (var cs = new CryptoStream(encryptedInput, decryptor, CryptoStreamMode.Read))
                     {
-                        // Reads repeat until the stream ends or the buffer is full, and the
-                        // returned array holds only the plaintext bytes actually read.
-                        int total = 0, n;
-                        while (total < buffer.Length && (n = cs.Read(buffer, total, buffer.Length - total)) > 0)
-                            total += n;
-                        Array.Resize(ref buffer, total);
-                        return buffer;
+                        return ReadPlaintext(cs, buffer);
                     }
                 }
             }
@@ -151,14 +145,22 @@ namespace uk.co.RenbeFen
                 {
                     using (var cs = new CryptoStream(encryptedInput, decryptor, CryptoStreamMode.Read))
                     {
-                        int total = 0, n;
-                        while (total < buffer.Length && (n = cs.Read(buffer, total, buffer.Length - total)) > 0)
-                            total += n;
-                        Array.Resize(ref buffer, total);
-                        return buffer;
+                        return ReadPlaintext(cs, buffer);
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Reads until the stream ends or the buffer is full, and returns only the bytes read.
+        /// </summary>
+        static byte[] ReadPlaintext(Stream cs, byte[] buffer)
+        {
+            int total = 0, n;
+            while (total < buffer.Length && (n = cs.Read(buffer, total, buffer.Length - total)) > 0)
+                total += n;
+            Array.Resize(ref buffer, total);
+            return buffer;
         }
 
         public static void EncryptOld(byte[] plainText, Stream encryptedOutput, byte[] key)
