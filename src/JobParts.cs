@@ -152,7 +152,7 @@ namespace uk.co.RenbeFen
                     // A reused view takes the new part's background; the location paint colour is
                     // refreshed when it draws.
                     jobPartsTableView.Part = Part;
-                    jobPartsTableView.SetBackgroundColor(new Color((int)(Part.LocationColour[0] * 255), (int)(Part.LocationColour[1] * 255), (int)(Part.LocationColour[2] * 255), 255));
+                    jobPartsTableView.ShowLocationColour();
                 }
                 return jobPartsTableView;
             }
@@ -197,11 +197,16 @@ namespace uk.co.RenbeFen
                     textPainter3l.SubpixelText = true;
                     textPainter3l.AntiAlias = true;
 
+                    ShowLocationColour();
+
+                    SetMinimumHeight(InterfaceLayer.VisualElements.InchesToPixels(Constants.StandardCellHeightInches));
+                }
+
+                public void ShowLocationColour()
+                {
                     // LocationColour holds three components from 0 to 1, scaled to 0 to 255; for
                     // example 0.5 gives 127 after truncation.
                     SetBackgroundColor(new Color((int)(Part.LocationColour[0] * 255), (int)(Part.LocationColour[1] * 255), (int)(Part.LocationColour[2] * 255), 255));
-
-                    SetMinimumHeight(InterfaceLayer.VisualElements.InchesToPixels(Constants.StandardCellHeightInches));
                 }
                 public override void Draw(Canvas canvas)
                 {

@@ -77,8 +77,7 @@ namespace uk.co.RenbeFen
                     view.ClockedOn = ClockedOn;
                     view.UpdateAction = UpdateAction;
                     view.SelectedCallBack = SelectedCallBack;
-                    view.NormalBackgroundColor = new Android.Graphics.Color((int)(Employee.DepartmentColor[0] * 255), (int)(Employee.DepartmentColor[1] * 255), (int)(Employee.DepartmentColor[2] * 255), (int)(Employee.DepartmentColor[3] * 255));
-                    view.SetBackgroundColor(view.NormalBackgroundColor);
+                    view.ShowDepartmentColor();
                 }
                 view.SoundEffectsEnabled = true;                
                 return view;
@@ -124,15 +123,20 @@ namespace uk.co.RenbeFen
                     textPainter2.Color = Android.Graphics.Color.DimGray;
                     textPainter2.AntiAlias = true;
 
+                    ShowDepartmentColor();
+                    // The handler is attached here and removed in Dispose, so a disposed view
+                    // stops raising callbacks.
+                    Touch += TouchedStub;
+                }
+
+                public void ShowDepartmentColor()
+                {
                     // Department colour components run from 0 to 1 and are scaled to 0–255
                     // channels. For example, 0.5 gives 127, because the cast truncates. The fourth
                     // component is alpha, so a department colour with alpha 0 draws a transparent
                     // row.
                     NormalBackgroundColor = new Android.Graphics.Color((int)(Employee.DepartmentColor[0] * 255), (int)(Employee.DepartmentColor[1] * 255), (int)(Employee.DepartmentColor[2] * 255), (int)(Employee.DepartmentColor[3] * 255));
                     SetBackgroundColor(NormalBackgroundColor);
-                    // The handler is attached here and removed in Dispose, so a disposed view
-                    // stops raising callbacks.
-                    Touch += TouchedStub;
                 }
                 protected override void Dispose(bool disposing)
                 {
