@@ -391,19 +391,11 @@ namespace uk.co.RenbeFen
 
         static void GetJobsListAsyncGetter(object loadSavedJobsTask)
         {
-            int timeout = 31415927;
-
-            System.Threading.Tasks.TaskCompletionSource<KeyServerJobList> task = null;
-            if (loadSavedJobsTask is System.Threading.Tasks.TaskCompletionSource<KeyServerJobList>)
-                task = (System.Threading.Tasks.TaskCompletionSource<KeyServerJobList>)loadSavedJobsTask;
-            else if (loadSavedJobsTask is Tuple<System.Threading.Tasks.TaskCompletionSource<KeyServerJobList>, int>)
-            {
-                var args = (Tuple<System.Threading.Tasks.TaskCompletionSource<KeyServerJobList>, int>)loadSavedJobsTask;
-                task = args.Item1;
-                timeout = args.Item2;
-            }
-
-            if (timeout == 31415927) timeout = 314159;
+            // The marker 31415927 is passed on as it is; the server call treats it as "no timeout
+            // given".
+            var args = (Tuple<System.Threading.Tasks.TaskCompletionSource<KeyServerJobList>, int>)loadSavedJobsTask;
+            System.Threading.Tasks.TaskCompletionSource<KeyServerJobList> task = args.Item1;
+            int timeout = args.Item2;
 
             KeyServerJobList result = KeyServerInterface.GetJobsList(timeout, "-1");
 
