@@ -999,6 +999,7 @@ namespace uk.co.RenbeFen {
         }
 
         /// <summary>
+        /// Writes the file encrypted with the app's file key, as LoadConfiguration reads it.
         /// Writes to a temporary file first and then replaces configuration.xml, so an interrupted
         /// write leaves the previous file or the new one on disk. Returns false on any exception,
         /// and the preferences are then not updated.
@@ -1014,9 +1015,9 @@ namespace uk.co.RenbeFen {
                 string FileName2 = "configuration.xml";
                 FullPathName = Constants.GetFullPath(new string[] { Constants.PreferencesFolder, FileName }, 0);
                 FullPathName2 = Constants.GetFullPath(new string[] { Constants.PreferencesFolder, FileName2 }, 0);
-                using (StreamWriter sw2 = new StreamWriter(FullPathName))
+                using (FileStream sw2 = new FileStream(FullPathName, FileMode.Create))
                 {
-                    sw2.WriteLine(ToXML());
+                    Encryption.AES.Encrypt(ToXML(), sw2, Certificates.GetAESKey());
                     sw2.Close();
                 }
                 if (File.Exists(FullPathName2))

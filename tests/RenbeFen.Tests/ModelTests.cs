@@ -144,6 +144,7 @@ namespace RenbeFen.Tests
 					ConfigMetaData.CameraRotation = 0;
 					ConfigMetaData.LoadConfiguration();
 					Assert.Equal(180, ConfigMetaData.CameraRotation);
+					Assert.DoesNotContain("ELROMEX-ConfigData", File.ReadAllText(Path.Combine(App.Files, "configuration.xml")));
 				}
 				finally
 				{
@@ -159,7 +160,9 @@ namespace RenbeFen.Tests
 			{
 				KeyServerJob job = KeyServerJob.GetKeyServerJob("72900");
 				job.Flags[14] = job.Flags[15] = "Y";
+				job.Events.EventItems.Add(new Event(job, true));
 				KeyServerJob jobCopy = new KeyServerJob(job.ToXML());
+				Assert.Equal("Vehicle Collection", Assert.Single(jobCopy.Events.EventItems).EventName);
 				foreach (string field in new[] { "JobNo", "VehicleRegNo", "VehicleVIN", "CustomerSurname", "CustomerPhoneMobile", "DueInDate", "DueOutDate", "KeyTag",
 					"Notes", "SpecialNotes", "Colour", "EstimateMileage", "Driveable", "FirstRegisteredDate", "LocationId", "WorkshopId", "Advisor" })
 				{
@@ -174,6 +177,9 @@ namespace RenbeFen.Tests
 				Assert.Equal(employee.ToXML(), employeeCopy.ToXML());
 				Assert.Equal("72900", employeeCopy.ClockedOntoJobNumber);
 				Assert.Equal(employee.StartTime, employeeCopy.StartTime);
+
+				Assert.True(new ImageServerConfig("", "", true, "Courtesy Cars").Save());
+				Assert.Equal("Courtesy Cars", new ImageServerConfig().CourtesyCarCategory);
 
 				EmployeeDetails details = KeyServerInterface.GetEmployeeDetails("AB");
 				EmployeeDetails detailsCopy = new EmployeeDetails(details.ToXML());
