@@ -81,9 +81,6 @@ namespace uk.co.RenbeFen {
         #endregion
 
         #region Text Processing
-        /// <summary>
-        /// CourtesyCarCategory is not written, so it is lost after a Save and Load round trip.
-        /// </summary>
         public string ToXML() {
             string returnValue = string.Empty;
 
@@ -93,6 +90,7 @@ namespace uk.co.RenbeFen {
             returnValue += "\t<AutoName>" + _AutoName.ToString() + "</AutoName>\n";
             returnValue += _JobCategories.ToXML("\t", "JobCategories");
             returnValue += _EstimateCategories.ToXML("\t", "EstimateCategories");
+            returnValue += "\t<CourtesyCarCategory>" + _CourtesyCarCategory + "</CourtesyCarCategory>\n";
 
             returnValue += "</ELROMEX-ImageServerConfig>\n";
 
@@ -115,6 +113,9 @@ namespace uk.co.RenbeFen {
                         break;
                     case "EstimateCategories":
                         _EstimateCategories = ImageServerCategoryList.FromXML(parameterValue);
+                        break;
+                    case "CourtesyCarCategory":
+                        _CourtesyCarCategory = parameterValue;
                         break;
                     default:
                         Debug.Output("ImageServerFromXML: " + Constants.UnknownXML + parameterName);
