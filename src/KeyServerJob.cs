@@ -886,10 +886,14 @@ namespace uk.co.RenbeFen
         /// <param name="job">KeyServerJob object that should be copied to the job object used by the class that calls this method.</param>
         public void CopyKeyServerJob(KeyServerJob job, bool CopyEvents = true)
         {
-            // A null source leaves this job unchanged. CopyEvents is not consulted, and Events and
-            // IsEstimate are never copied.
+            // A null source leaves this job unchanged. Events are copied only when CopyEvents is
+            // set; IsEstimate is never copied.
             if (job != null)
             {
+                if (CopyEvents)
+                {
+                    Events = job.Events;
+                }
                 CarLogoFileName = job.CarLogoFileName;
 
                 ClockOnEarly = job.ClockOnEarly;
