@@ -992,7 +992,7 @@ namespace uk.co.RenbeFen
         {
             get
             {
-                if (CurrentActivityShort.Contains("On Site")) return true;
+                if (CurrentActivityShort.Contains("Onsite")) return true;
                 return false;
             }
         }

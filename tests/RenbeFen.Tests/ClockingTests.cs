@@ -118,7 +118,8 @@ namespace RenbeFen.Tests
 				app.Run("tap OK");
 				Assert.Contains("- John Smith Onsite Since", Board(app));
 
-				screen = app.Run("tap John Smith", "wait", "tap Clock On Lunch", "wait");
+				Assert.Contains("- Clock On Job", app.Run("tap John Smith", "wait"));
+				screen = app.Run("tap Clock On Lunch", "wait");
 				Assert.Contains("John Smith now clocked onto LUNCH", screen);
 				app.Run("tap OK");
 				Assert.Contains("- John Smith On Lunch Since", Board(app));
