@@ -258,11 +258,14 @@ namespace uk.co.RenbeFen
             LoginDialog = PurposeEntryBox.Create();
             LoginDialog.Show();
             // The button is looked up only after Show, because AlertDialog creates its buttons
-            // then; until text is entered it stays disabled.
-            OKButton = LoginDialog.GetButton((int)DialogButtonType.Negative);
+            // then; the Ok button, when there is one, is enabled only while the field holds text.
+            if (positiveoptionstring.Length > 0)
+            {
+                OKButton = LoginDialog.GetButton((int)DialogButtonType.Negative);
+            }
             if (OKButton != null)
             {
-                OKButton.Enabled = false;
+                OKButton.Enabled = ValueObject.Text.Length > 0;
             } 
             uppercaseonly = Intent.GetBooleanExtra("uppercaseonly", true);
             if (uppercaseonly)
