@@ -228,7 +228,7 @@ namespace uk.co.RenbeFen
 
 			// Ask for the password before building the menu unless it was already checked through
 			// details passed into the intent.
-			if(Details.ShouldCheckTimesheetPassword() && !HasCheckedClockPassword)
+			if(Details.ShouldCheckClockPassword() && !HasCheckedClockPassword)
 			{
 				var i = new Intent(this, typeof(UIPopupEntryView));
 				i.PutExtra("message", "Enter clocking password");
