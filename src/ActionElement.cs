@@ -34,9 +34,7 @@ namespace uk.co.RenbeFen
 		public override View GetView (Context context, View convertView, ViewGroup parent)
 		{
 			ActionView tlv = null;
-			// Only an existing ActionView is reused. The tap handler is fixed when the view is
-			// constructed, so a reused view keeps its original handler and only its caption is
-			// updated.
+			// Only an existing ActionView is reused, given this element's caption and tap handler.
 			if (convertView != null)
 			{
 				if (convertView is ActionView)
@@ -46,7 +44,10 @@ namespace uk.co.RenbeFen
 			if (tlv == null)
 				tlv = new ActionView (parent.Context, Caption, Tapped);
 			else
+			{
 				tlv.Caption = Caption;
+				tlv.TappedAction = Tapped;
+			}
 
 			tlv.Accessory = Accessory;
 			tlv.BackgroundColor = BackgroundColor;
@@ -70,7 +71,7 @@ namespace uk.co.RenbeFen
 			private Paint textPainter;
 			private Paint linePainter;
 
-			EventHandler TappedAction;
+			public EventHandler TappedAction;
 			private Color lastColorState = Color.White;
 
 			public ActionView(Context context, string caption, System.EventHandler tappedAction) : base (context)
