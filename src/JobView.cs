@@ -172,9 +172,9 @@ namespace uk.co.RenbeFen
             pleaseWait.Context = this;
             await pleaseWait.Show("Downloading Job, Please Wait", null);
 
-            // This is a blocking download on the UI thread while the wait alert is showing. A null
+            // The download runs off the UI thread while the wait alert is showing. A null
             // result is treated as a network failure, and the current Job is kept.
-            KeyServerJob newjob = KeyServerJob.GetKeyServerJob(Job.JobNo);
+            KeyServerJob newjob = await Task.Run(() => KeyServerJob.GetKeyServerJob(Job.JobNo));
 
             if (newjob != null)
             {
